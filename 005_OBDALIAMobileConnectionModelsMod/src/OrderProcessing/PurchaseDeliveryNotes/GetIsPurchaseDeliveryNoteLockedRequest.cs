@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace OBDALIA.Mobile.ConnectionModels.Models.Areas.OrderProcessing.PurchaseDeliveryNotes
+{
+    [DataContract]
+    public class GetIsPurchaseDeliveryNoteLockedRequest : ServiceRequest
+    {
+        [DataMember]
+        public long PurchaseDeliveryNoteNumber { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.Serialization;
+
+namespace OBDALIA.Mobile.ConnectionModels.Models.Areas.OrderProcessing.PurchaseDeliveryNotes
+{
+    /// <summary>
+    /// Has no own members, so the lock state is read from the ServiceResponse base.
+    /// </summary>
+    [DataContract]
+    public class GetIsPurchaseDeliveryNoteLockedResponse : ServiceResponse
+    {
+
+    }
+}

@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+
+namespace OBDALIA.Mobile.ConnectionModels.Models.Areas.OrderProcessing.PurchaseOrders
+{
+    /// <summary>
+    /// Non-nullable, so a missing number is sent as 0.
+    /// </summary>
+    [DataContract]
+    public class GetIsPurchaseOrderNumberValidRequest : ServiceRequest
+    {
+        [DataMember]
+        public long PurchaseOrderNumber { get; set; }
+    }
+}

@@ -1,0 +1,274 @@
+using System.Collections.Generic;
+using System.Linq;
+using OBDALIA.Mobile.Auxiliary.UserAuthorization;
+using OBDALIA.Mobile.ConnectionModels.Models.Areas.StockManagement.StockLocations;
+using OBDALIA.Mobile.Data.Cache;
+using OBDALIA.Mobile.Data.Connections.LCWebService;
+using OBDALIA.Mobile.ExtensionMethods;
+using OBDALIA.Mobile.Settings;
+
+namespace OBDALIA.Mobile.Data.Functions.StockManagement
+{
+    /// <summary>
+    /// Service wrappers for stores and store locations over IStockLocations. Only ExistsStock and
+    /// ExistsStockLocation look in a cache first. The other calls always go to the service.
+    /// </summary>
+    public class StockLocationsFunctions : FunctionsBase
+    {
+        #region Cache
+
+        /// <summary>
+        /// Both caches are static, so every instance of this class shares them. Entries are also
+        /// split by ConnectionState.Database, so an entry stored under one database is never
+        /// returned for another.
+        /// </summary>
+        private static readonly TransientCache<ExistsStockResult> _ExistsStockCache = new TransientCache<ExistsStockResult>(300);
+        private static TransientCache<ExistsStockLocationResult> _ExistsStockLocationCache = new TransientCache<ExistsStockLocationResult>(300);
+
+        #endregion
+
+        public StockLocationsFunctions(DatabaseSettings databaseSettings, ConnectionState connectionState) : base(databaseSettings, connectionState)
+        {
+        }
+
+        public ExistsStockResult ExistsStock(long stockNumber)
+        {
+            // The cache is checked before the service call, and a hit returns without sending any
+            // request. The key is the stock number as text: 42 gives "42".
+            ExistsStockResult result = _ExistsStockCache.Get(ConnectionState.Database, stockNumber.ToString());
+
+            if (result != null)
+                return result;
+
+            result = Client.CallServiceMethod<ExistsStockRequest, ExistsStockResponse, IStockLocations, ExistsStockResult>
+            (
+                PrepareRequest: () =>
+                {
+                    return new ExistsStockRequest()
+                    {
+                        StockNumber = stockNumber
+                    };
+                },
+                ExecuteRequest: (request, channel) =>
+                {
+                    return channel.ExistsStock(request);
+                },
+                OnSuccess: (response, r) =>
+                {
+                    r.StockNumber = response.StockNumber;
+                    r.IsAvailable = response.IsAvailable;
+                    r.IsActive = response.IsActive;
+                    r.IsStockLocationMandatory = response.IsStockLocationMandatory;
+                    r.Description = response.Description;
+                }
+            );
+
+            // The result is stored after the call, so later lookups for the same stock number and
+            // database skip the service.
+            _ExistsStockCache.Add(ConnectionState.Database, stockNumber.ToString(), result);
+
+            return result;
+        }
+
+        public ExistsStockLocationResult ExistsStockLocation(string stockLocationName, long? stockLocationNumber, long? stockNumber = null)
+        {
+            // The key joins stockNumber and stockLocationName with '|'. For example, 12 and "A-01"
+            // give "12|A-01", and a null stockNumber gives "|A-01". stockLocationNumber is not
+            // part of the key, so calls that differ only in that number share one entry.
+            ExistsStockLocationResult result = _ExistsStockLocationCache.Get(ConnectionState.Database, $"{stockNumber}|{stockLocationName}");
+
+            if (result != null)
+                return result;
+
+            result = Client.CallServiceMethod<ExistsStockLocationRequest, ExistsStockLocationResponse, IStockLocations, ExistsStockLocationResult>
+            (
+                PrepareRequest: () =>
+                {
+                    return new ExistsStockLocationRequest()
+                    {
+                        StockLocationName = stockLocationName,
+                        StockLocationNumber = stockLocationNumber,
+                        StockNumber = stockNumber
+                    };
+                },
+                ExecuteRequest: (request, channel) =>
+                {
+                    return channel.ExistsStockLocation(request);
+                },
+                OnSuccess: (response, r) =>
+                {
+                    r.StockNumber = response.StockNumber;
+                    r.StockLocationName = response.StockLocationName;
+                    r.StockLocationNumber = response.StockLocationNumber;
+                    r.IsStockAvailable = response.IsStockAvailable;
+                    r.IsStockLocationAvailable = response.IsStockLocationAvailable;
+                    r.IsStockActive = response.IsStockActive;
+                    r.IsStockLocationMandatory = response.IsStockLocationMandatory;
+                }
+            );
+
+            // This must build the same key as the lookup above, or stored entries would never be
+            // found.
+            _ExistsStockLocationCache.Add(ConnectionState.Database, $"{stockNumber}|{stockLocationName}", result);
+
+            return result;
+        }
+
+        /// <summary>
+        /// locationProperties names the properties to fetch. It is copied into a list for the
+        /// request, and a call with no properties sends an empty list.
+        /// </summary>
+        public GetStockLocationPropertiesResult GetStockLocationProperties(long stockNumber, string stockLocationName, long? stockLocationNumber, params StockLocationProperty[] locationProperties)
+        {
+            return Client.CallServiceMethod<GetStockLocationPropertiesRequest, GetStockLocationPropertiesResponse, IStockLocations, GetStockLocationPropertiesResult>
+            (
+                PrepareRequest: () =>
+                {
+                    return new GetStockLocationPropertiesRequest()
+                    {
+                        StockNumber = stockNumber,
+                        StockLocationName = stockLocationName,
+                        StockLocationNumber = stockLocationNumber,
+
+                        SelectProperties = locationProperties.ToList()
+                    };
+                },
+                ExecuteRequest: (request, channel) =>
+                {
+                    return channel.GetStockLocationProperties(request);
+                },
+                OnSuccess: (response, r) =>
+                {
+                    r.IsAvailable = response.IsAvailable;
+                    r.LocationProperties = response.LocationProperties;
+                }
+            );
+        }
+
+        /// <summary>
+        /// Asks only for IsPickup. Returns false when no property comes back, and isAvailable takes
+        /// the response's availability flag.
+        /// </summary>
+        public bool GetIsPickupLocation(long stockNumber, string stockLocationName, long? stockLocationNumber, out bool isAvailable)
+        {
+            isAvailable = false;
+
+            var r = GetStockLocationProperties(stockNumber, stockLocationName, stockLocationNumber, StockLocationProperty.IsPickup);
+
+            // Only one property was requested, so the first pair is taken as the IsPickup value. A
+            // null or empty list gives false.
+            bool val = r.LocationProperties != null && r.LocationProperties.Count > 0 ? r.LocationProperties.First().Value : false;
+
+            isAvailable = r.IsAvailable;
+
+            return val;
+        }
+
+        public GetPalletStockLocationResult GetPalletStockLocation(long stockNumber, string reservationInfo)
+        {
+            return Client.CallServiceMethod<GetPalletStockLocationRequest, GetPalletStockLocationResponse, IStockLocations, GetPalletStockLocationResult>
+            (
+                PrepareRequest: () =>
+                {
+                    return new GetPalletStockLocationRequest()
+                    {
+                        StockNumber = stockNumber,
+
+                        ReservationInfo = reservationInfo
+                    };
+                },
+                ExecuteRequest: (request, channel) =>
+                {
+                    return channel.GetPalletStockLocation(request);
+                },
+                OnSuccess: (response, r) =>
+                {
+                    // When the response is null, none of the location fields are set from it.
+                    if (response != null)
+                    {
+                        r.StockNumber = response.StockNumber;
+                        r.StockLocationName = response.StockLocationName;
+                        r.StockLocationNumber = response.StockLocationNumber;
+                    }
+                }
+            );
+        }
+
+        /// <summary>
+        /// stockNumber may be null and is sent as null.
+        /// </summary>
+        public PrintStockLocationLabelResult PrintStockLocationLabel(string printerName, string printLayout, long? stockNumber, string stockLocationName)
+        {
+            return Client.CallServiceMethod<PrintStockLocationLabelRequest, PrintStockLocationLabelResponse, IStockLocations, PrintStockLocationLabelResult>
+            (
+                PrepareRequest: () =>
+                {
+                    return new PrintStockLocationLabelRequest()
+                    {
+                        PrinterName = printerName,
+                        PrintLayout = printLayout,
+
+                        StockLocationName = stockLocationName,
+                        StockNumber = stockNumber
+                    };
+                },
+                ExecuteRequest: (request, channel) =>
+                {
+                    // Nothing from the response is copied. The result holds only what
+                    // FunctionResult itself holds.
+                    return channel.PrintStockLocationLabel(request);
+                },
+                OnSuccess: (response, r) =>
+                {
+                    
+                }
+            );
+        }
+
+        #region Results
+
+        public class ExistsStockResult : FunctionResult
+        {
+            public long? StockNumber { get; set; }
+            public string Description { get; set; }
+            public bool IsAvailable { get; set; }
+            public bool IsActive { get; set; }
+            public bool IsStockLocationMandatory { get; set; }
+        }
+
+        public class ExistsStockLocationResult : FunctionResult
+        {
+            public long? StockNumber { get; set; }
+            public string StockLocationName { get; set; }
+            public long? StockLocationNumber { get; set; }
+            public bool IsStockLocationAvailable { get; set; }
+            public bool IsStockAvailable { get; set; }
+            public bool IsStockActive { get; set; }
+            public bool IsStockLocationMandatory { get; set; }
+        }
+
+        public class GetStockLocationPropertiesResult : FunctionResult
+        {
+            public bool IsAvailable { get; set; }
+            /// <summary>
+            /// Each pair holds a property and its boolean value. GetIsPickupLocation reads the
+            /// first pair.
+            /// </summary>
+            public List<KeyValuePair<StockLocationProperty, bool>> LocationProperties { get; set; }
+        }
+
+        public class GetPalletStockLocationResult : FunctionResult
+        {
+            public long? StockNumber { get; set; }
+            public long? StockLocationNumber { get; set; }
+            public string StockLocationName { get; set; }
+        }
+
+        public class PrintStockLocationLabelResult : FunctionResult
+        {
+
+        }
+
+        #endregion
+    }
+}

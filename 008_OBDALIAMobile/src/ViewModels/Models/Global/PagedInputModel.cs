@@ -1,0 +1,52 @@
+using System.Collections.Generic;
+
+namespace OBDALIA.Mobile.ViewModels.Models.Global
+{
+    /// <summary>
+    /// Paging input shared by all paged lists; PagingId identifies the list in the PagedModel
+    /// cache.
+    /// </summary>
+    public class PagedInputModel : BaseModel, IPagedInputModel
+    {
+        public Dictionary<string, string> RequestData { get; set; } = new Dictionary<string, string>();
+
+        protected int _pageSize = 15;
+
+        public int PageSize
+        {
+            get => _pageSize;
+            set
+            {
+                // Zero or negative sizes are ignored, so PageSize always stays at least 1.
+                if (value > 0)
+                {
+                    _pageSize = value;
+                }
+            }
+        }
+
+        public int PageIndex { get; set; }
+
+        public string ViewName { get; set; }
+
+        /// <summary>
+        /// Static and unsynchronised, this counter is shared across all requests; the first id
+        /// handed out is 2.
+        /// </summary>
+        private static int LastPagingId = 1;
+
+        public int PagingId { get; set; }
+
+        public static int DefaultPageSize = 15;
+
+        public PagedInputModel()
+        {
+            // PagingId is always 0 at this point, so every new instance gets a fresh id; a bound
+            // or assigned id overrides it afterwards.
+            if (PagingId == 0)
+            {
+                PagingId = ++LastPagingId;
+            }
+        }
+    }
+}
