@@ -49,5 +49,20 @@ namespace OBDALIA.Mobile.Interfaces
         Spanisch = 12,
 
         /********************************** ADD NEW POINTS BEFORE THIS LINE ***************************************/
+
+        // Englische Namen derselben Werte
+        None = Unbekannt,
+        German = Deutsch,
+        English = Englisch,
+        French = Französich,
+        Italian = Italienisch,
+        Croatian = Kroatisch,
+        Polish = Polnisch,
+        Slovakian = Slovakisch,
+        Slovenian = Slowenisch,
+        Czech = Tschechisch,
+        Hungarian = Ungarisch,
+        Chinese = Chinesisch,
+        Spanish = Spanisch,
     }
 }

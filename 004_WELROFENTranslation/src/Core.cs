@@ -53,10 +53,10 @@ namespace WELROFEN.Translation
                 language = language.ToUpper();
                 var filename = "Sprache" + language + ".xml";
 
-                // A backslash is always the separator, which suits Windows paths only.
-                if (!path.EndsWith("\\"))
+                // The system's directory separator ends the path.
+                if (!path.EndsWith(System.IO.Path.DirectorySeparatorChar))
                 {
-                    path += "\\";
+                    path += System.IO.Path.DirectorySeparatorChar;
                 }
 
                 // DTDs are prohibited and external resolution is off, so the XML cannot pull in

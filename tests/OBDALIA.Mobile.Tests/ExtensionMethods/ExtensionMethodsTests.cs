@@ -1,0 +1,76 @@
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc.Rendering;
+using OBDALIA.Mobile.ExtensionMethods;
+using OBDALIA.Mobile.Interfaces;
+using Xunit;
+
+namespace OBDALIA.Mobile.Tests.ExtensionMethods
+{
+    public class ExtensionMethodsTests
+    {
+        [Fact]
+        public void HttpContextHelper_CarriesTheLocalisationOfTheRequest()
+        {
+            var context = new DefaultHttpContext();
+            context.SetCurrentLanguage(Language.English);
+            context.SetCurrentArea("StockManagement");
+            context.SetCurrentView("SingleStockTransfer");
+            context.SetCurrentTheme("dark");
+            context.SetCurrentSubLanguage("de-AT");
+            context.SetCurrentDatabase("TEST");
+
+            var parameter = context.GetLocalisationParameter();
+
+            Assert.Equal(Language.English, parameter.Language);
+            Assert.Equal("StockManagement", parameter.Area);
+            Assert.Equal("SingleStockTransfer", parameter.Viewname);
+            Assert.Equal("dark", parameter.Theme);
+            Assert.Equal("de-AT", parameter.SubLanguage);
+            Assert.Equal("TEST", context.CurrentDatabase());
+        }
+
+        [Fact]
+        public void IHtmlHelperHelper_YieldsTheGlobalFunctionsSetOnTheContext()
+        {
+            var context = new DefaultHttpContext();
+            var functions = new TestFunctions();
+            var helper = DispatchProxy.Create<IHtmlHelper, HtmlHelperProxy>();
+            ((HtmlHelperProxy)(object)helper).ViewContext = new ViewContext { HttpContext = context };
+
+            context.SetFunctions(functions);
+
+            Assert.Same(functions.GlobalFunctions, helper.GlobalFunctions());
+        }
+
+        [Fact]
+        public void BitmapToByteArray_GivesPngOfTheSamePixels()
+        {
+            using var bitmap = new Bitmap(3, 2);
+            bitmap.SetPixel(0, 0, Color.Red);
+            bitmap.SetPixel(2, 1, Color.Blue);
+
+            byte[] png = bitmap.BitmapToByteArray();
+
+            Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, png[..4]);
+            using var loaded = new Bitmap(new MemoryStream(png));
+            Assert.Equal(bitmap.Size, loaded.Size);
+            Assert.Equal(Color.Red.ToArgb(), loaded.GetPixel(0, 0).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), loaded.GetPixel(2, 1).ToArgb());
+        }
+
+        public class HtmlHelperProxy : DispatchProxy
+        {
+            public ViewContext ViewContext;
+
+            protected override object Invoke(MethodInfo targetMethod, object[] args) => targetMethod.Name == "get_ViewContext" ? ViewContext : null;
+        }
+
+        private class TestFunctions : ITCFunctions
+        {
+            public ITCGlobalFunctions GlobalFunctions { get; } = DispatchProxy.Create<ITCGlobalFunctions, HtmlHelperProxy>();
+        }
+    }
+}
