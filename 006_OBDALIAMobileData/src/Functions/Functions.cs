@@ -118,7 +118,7 @@ namespace OBDALIA.Mobile.Data.Functions
 
             InitializeResult initialize = InitializeIntern(username, password, databaseName, userLanguage, clearOldSession, isAdmin, settings, out serviceError);
 
-            if (initialize.ResultType == FunctionResultType.Ok)
+            if (initialize.ResultType == FunctionResultType.Success)
             {
                 result = true;
                 state = initialize.ConnectionState;

@@ -48,9 +48,9 @@ namespace OBDALIA.Mobile.Data.Connections.LCWebService
             // The endpoint comes from the worker delegate's return type: the namespace loses the
             // models prefix and "Areas.", dots become slashes, and the type name loses "Response".
             // For example, a return type Sales.OrderResponse in namespace
-            // TC.Mobile.ConnectionModels.Models.Sales gives "/TC.Mobile/Sales.svc/Order". The
+            // OBDALIA.Mobile.ConnectionModels.Models.Sales gives "/TC.Mobile/Sales.svc/Order". The
             // worker itself is never invoked; only its signature is read.
-            string subServiceEndpoint = "/TC.Mobile/" + serviceMethod?.Method?.ReturnType?.Namespace?.Replace("TC.Mobile.ConnectionModels.Models.", "").Replace("Areas.", ".").Replace(".", "/") + ".svc/" + serviceMethod?.Method?.ReturnType?.Name?.Replace("Response", "");
+            string subServiceEndpoint = "/TC.Mobile/" + serviceMethod?.Method?.ReturnType?.Namespace?.Replace("OBDALIA.Mobile.ConnectionModels.Models.", "").Replace("Areas.", ".").Replace(".", "/") + ".svc/" + serviceMethod?.Method?.ReturnType?.Name?.Replace("Response", "");
             TRequest request = prepareRequestMethod();
 
             // Connection, language and sender are stamped after the caller builds the request, so

@@ -8,12 +8,9 @@ using OBDALIA.Mobile.Auxiliary.Cryption;
 using OBDALIA.Mobile.Auxiliary.UserAuthorization;
 using OBDALIA.Mobile.ConnectionModels.Models.Account;
 using OBDALIA.Mobile.Data.Connections;
-using OBDALIA.Mobile.Data.Contexts;
-using OBDALIA.Mobile.Data.Interfaces;
 using OBDALIA.Mobile.ExtensionMethods;
 using OBDALIA.Mobile.Interfaces;
 using OBDALIA.Mobile.Settings;
-using OBDALIA.Mobile.ViewModels.Controllers;
 using OBDALIA.Mobile.ViewModels.Interfaces;
 using OBDALIA.Mobile.ViewModels.Models;
 

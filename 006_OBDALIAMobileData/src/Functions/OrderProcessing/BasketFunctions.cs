@@ -3,7 +3,6 @@ using OBDALIA.Mobile.ConnectionModels.Models.Areas.MasterData.Items;
 using OBDALIA.Mobile.ConnectionModels.Models.Areas.OrderProcessing.Basket;
 using OBDALIA.Mobile.ConnectionModels.Models.Areas.OrderProcessing.Basket.DTO;
 using OBDALIA.Mobile.Data.Connections;
-using OBDALIA.Mobile.Interfaces.MasterLookupHelper;
 using OBDALIA.Mobile.Settings;
 using OBDALIA.Mobile.ViewModels.Models.MasterData.Items;
 using OBDALIA.Mobile.ViewModels.Models.OrderProcessing.Basket;

@@ -29,7 +29,7 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
             // The employee number is optional and is sent as given, so null reaches the service
             // unchanged.
             return Client.CallServiceMethod<GetNextDeliveryProposalRequest, GetNextDeliveryProposalResponse, IConsignment, GetNextDeliveryProposalResult>(
-                prepareRequest: () =>
+                () =>
                 {
                     GetNextDeliveryProposalRequest result = new GetNextDeliveryProposalRequest()
                     {
@@ -39,12 +39,12 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
 
                     return result;
                 },
-                executeServiceMethod: (request, channel) =>
+                (request, channel) =>
                 {
                     GetNextDeliveryProposalResponse result = channel.GetNextDeliveryProposal(request);
                     return result;
                 },
-                mapResult: (response, r) =>
+                (response, r) =>
                 {
                     // The proposal number is nullable here, while GetDeliveryProposal takes a
                     // non-null long, so callers must check it before passing it on.
@@ -62,7 +62,7 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
         public GetDeliveryProposalResult GetDeliveryProposal(long deliveryProposalNumber)
         {
             return Client.CallServiceMethod<GetDeliveryProposalRequest, GetDeliveryProposalResponse, IConsignment, GetDeliveryProposalResult>(
-                prepareRequest: () =>
+                () =>
                 {
                     GetDeliveryProposalRequest result = new GetDeliveryProposalRequest()
                     {
@@ -71,12 +71,12 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
 
                     return result;
                 },
-                executeServiceMethod: (request, channel) =>
+                (request, channel) =>
                 {
                     GetDeliveryProposalResponse result = channel.GetDeliveryProposal(request);
                     return result;
                 },
-                mapResult: (response, r) =>
+                (response, r) =>
                 {
                     // Only these response fields reach the caller. Any other response field is
                     // dropped unless it is mapped here and added to GetDeliveryProposalResult.
@@ -99,7 +99,7 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
         public GetOpenDeliveryProposalItemQuantityResult GetOpenDeliveryProposalItemQuantity(long deliveryProposalNumber, string itemNumber)
         {
             return Client.CallServiceMethod<GetOpenDeliveryProposalItemQuantityRequest, GetOpenDeliveryProposalItemQuantityResponse, IConsignment, GetOpenDeliveryProposalItemQuantityResult>(
-                prepareRequest: () =>
+                () =>
                 {
                     GetOpenDeliveryProposalItemQuantityRequest result = new GetOpenDeliveryProposalItemQuantityRequest()
                     {
@@ -109,12 +109,12 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
 
                     return result;
                 },
-                executeServiceMethod: (request, channel) =>
+                (request, channel) =>
                 {
                     GetOpenDeliveryProposalItemQuantityResponse result = channel.GetOpenDeliveryProposalItemQuantity(request);
                     return result;
                 },
-                mapResult: (response, r) =>
+                (response, r) =>
                 {
                     // The open quantity stays nullable, so callers must not treat a missing value
                     // as zero without checking.
@@ -141,7 +141,7 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
             // All arguments go to the service as passed. A null or empty serialLotQuantities list
             // and a null parentPackingEmptiesInx are not checked or replaced here.
             return Client.CallServiceMethod<AddDeliveryProposalPickedItemRequest, AddDeliveryProposalPickedItemResponse, IConsignment, AddDeliveryProposalPickedItemResult>(
-                prepareRequest: () =>
+                () =>
                 {
                     AddDeliveryProposalPickedItemRequest result = new AddDeliveryProposalPickedItemRequest
                     {
@@ -158,12 +158,12 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
 
                     return result;
                 },
-                executeServiceMethod: (request, channel) =>
+                (request, channel) =>
                 {
                     AddDeliveryProposalPickedItemResponse result = channel.AddDeliveryProposalPickedItem(request);
                     return result;
                 },
-                mapResult: (response, r) =>
+                (response, r) =>
                 {
                     r.StockTransferNoteNumber = response.StockTransferNoteNumber;
                 });
@@ -188,7 +188,7 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
             parameters.CreateSingleNotes = true;
 
             return Client.CallServiceMethod<CreateNotesFromDeliveryProposalRequest, CreateNotesFromDeliveryProposalResponse, IConsignment, CreateNotesFromDeliveryProposalResult>(
-                prepareRequest: () =>
+                () =>
                 {
                     // The conversion runs inside prepareRequest, after the null check and the flag
                     // above. It therefore always sees a non-null object with CreateSingleNotes
@@ -203,12 +203,12 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
                     request.CreateSingleNotes = true;
                     return request;
                 },
-                executeServiceMethod: (request, channel) =>
+                (request, channel) =>
                 {
                     CreateNotesFromDeliveryProposalResponse result = channel.CreateNotesFromDeliveryProposal(request);
                     return result;
                 },
-                mapResult: (response, r) =>
+                (response, r) =>
                 {
                     r.NoteNumber = response.NoteNumber;
                     r.IsConsignmentNote = response.IsConsignmentNote;
@@ -235,13 +235,13 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
         public AddEmptiesToPackingListResult AddEmptiesToPackingList(long deliveryProposalNumber, string itemNumber)
         {
             return Client.CallServiceMethod<AddEmptiesToPackingListRequest, AddEmptiesToPackingListResponse, IConsignment, AddEmptiesToPackingListResult>(
-                prepareRequest: () =>
+                () =>
                 {
                     // The request always carries exactly one item, holding only the given item
                     // number.
                     AddEmptiesToPackingListRequest result = new AddEmptiesToPackingListRequest()
                     {
-                        DocumentType = ConnectionModels.Models.Areas.OrderProcessing.Shipment.PackingListEmptiesDocumentType.DYN_Consignment,
+                        DocumentType = ConnectionModels.Models.Areas.OrderProcessing.Shipment.PackingListEmptiesDocumentType.DeliveryProposal,
                         DocumentNumber = deliveryProposalNumber,
                         Items = new List<ConnectionModels.Models.Areas.OrderProcessing.Shipment.PackingEmptiesInsertItem>
                         {
@@ -251,12 +251,12 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
 
                     return result;
                 },
-                executeServiceMethod: (request, channel) =>
+                (request, channel) =>
                 {
                     AddEmptiesToPackingListResponse result = channel.AddEmptiesToPackingList(request);
                     return result;
                 },
-                mapResult: (response, r) =>
+                (response, r) =>
                 {
                     r.AddedItems = response.AddedItems;
                 });
@@ -272,7 +272,7 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
         public GetOrderInfoResult GetOrderInfo(long deliveryProposalNumber, string itemNumber, long stockNumber)
         {
             return Client.CallServiceMethod<GetOrderInfoRequest, GetOrderInfoResponse, IConsignment, GetOrderInfoResult>(
-                prepareRequest: () =>
+                () =>
                 {
                     GetOrderInfoRequest request = new GetOrderInfoRequest
                     {
@@ -282,12 +282,12 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
                     };
                     return request;
                 },
-                executeServiceMethod: (request, channel) =>
+                (request, channel) =>
                 {
                     GetOrderInfoResponse result = channel.GetOrderInfo(request);
                     return result;
                 },
-                mapResult: (response, r) =>
+                (response, r) =>
                 {
                     r.Orders = response.Orders;
                 });
@@ -307,7 +307,7 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
             // unlike the order in the documentation comment. Positional callers must follow the
             // signature.
             return Client.CallServiceMethod<GetConsignmentInfoBySqlRequest, GetConsignmentInfoBySqlResponse, IConsignment, GetConsignmentInfoBySqlResult>(
-                prepareRequest: () =>
+                () =>
                 {
                     // The statement text goes to the service as given. The stock transfer note
                     // number may be null.
@@ -320,12 +320,12 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
                     };
                     return request;
                 },
-                executeServiceMethod: (request, channel) =>
+                (request, channel) =>
                 {
                     GetConsignmentInfoBySqlResponse result = channel.GetConsignmentInfoBySql(request);
                     return result;
                 },
-                mapResult: (response, r) =>
+                (response, r) =>
                 {
                     r.InfoText = response.InfoText;
                 });

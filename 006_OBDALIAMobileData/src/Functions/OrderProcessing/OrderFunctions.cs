@@ -24,7 +24,7 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
             errorMessage = string.Empty;
 
             result = Client.CallServiceMethod<SearchOrderRequest, SearchOrderResponse, IOrders, SearchOrdersResult>(
-                    prepareRequest: () =>
+                    () =>
                     {
                         SearchOrderRequest result = new SearchOrderRequest()
                         {
@@ -34,12 +34,12 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
 
                         return result;
                     },
-                    executeServiceMethod: (request, channel) =>
+                    (request, channel) =>
                     {
                         SearchOrderResponse result = channel.SearchOrder(request);
                         return result;
                     },
-                    mapResult: (response, r) =>
+                    (response, r) =>
                     {
                         r.Orders = response.Orders;
                         r.Order = response.Order;

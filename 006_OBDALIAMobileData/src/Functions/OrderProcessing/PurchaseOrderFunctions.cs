@@ -31,9 +31,9 @@ public class PurchaseOrderFunctions : FunctionsBase
     {
         // Each service call follows the same three steps: build the request, send it over the
         // channel, then copy response fields into the result.
-        return Client.CallServiceMethod
+        return Client.CallServiceMethod<GetPurchaseOrdersRequest, GetPurchaseOrdersResponse, IPurchaseOrders, GetPurchaseOrdersResult>
         (
-            prepare: () =>
+            () =>
             {
                 // Null filters are sent as null; this method fills in no defaults.
                 var request = new GetPurchaseOrdersRequest
@@ -45,11 +45,11 @@ public class PurchaseOrderFunctions : FunctionsBase
 
                 return request;
             },
-            execute: (request, channel) =>
+            (request, channel) =>
             {
                 return channel.GetPurchaseOrders(request);
             },
-            success: (response, r) =>
+            (response, r) =>
             {
                 // A null response leaves PurchaseOrders null, so callers should treat null as "no
                 // data" rather than as an empty order list.
@@ -63,9 +63,9 @@ public class PurchaseOrderFunctions : FunctionsBase
 
     public GetIsPurchaseOrderNumberValidResult GetIsPurchaseOrderNumberValid(long purchaseOrderNumber)
     {
-        return Client.CallServiceMethod
+        return Client.CallServiceMethod<GetIsPurchaseOrderNumberValidRequest, GetIsPurchaseOrderNumberValidResponse, IPurchaseOrders, GetIsPurchaseOrderNumberValidResult>
         (
-            prepare: () =>
+            () =>
             {
                 var request = new GetIsPurchaseOrderNumberValidRequest
                 {
@@ -74,11 +74,11 @@ public class PurchaseOrderFunctions : FunctionsBase
 
                 return request;
             },
-            execute: (request, channel) =>
+            (request, channel) =>
             {
                 return channel.GetIsPurchaseOrderNumberValid(request);
             },
-            success: (response, r) =>
+            (response, r) =>
             {
                 // If the response is null, IsValid keeps its default of false, the same as a
                 // number that does not exist.
@@ -94,9 +94,9 @@ public class PurchaseOrderFunctions : FunctionsBase
 
     public GetIsPurchaseOrderLockedResult GetIsPurchaseOrderLocked(long purchaseOrderNumber)
     {
-        return Client.CallServiceMethod
+        return Client.CallServiceMethod<GetIsPurchaseOrderLockedRequest, GetIsPurchaseOrderLockedResponse, IPurchaseOrders, GetIsPurchaseOrderLockedResult>
         (
-            prepare: () =>
+            () =>
             {
                 var request = new GetIsPurchaseOrderLockedRequest
                 {
@@ -105,11 +105,11 @@ public class PurchaseOrderFunctions : FunctionsBase
 
                 return request;
             },
-            execute: (request, channel) =>
+            (request, channel) =>
             {
                 return channel.GetIsPurchaseOrderLocked(request);
             },
-            success: (response, r) =>
+            (response, r) =>
             {
             }
         );
@@ -117,9 +117,9 @@ public class PurchaseOrderFunctions : FunctionsBase
 
     public CreatePurchaseDeliveryNoteFromPurchaseOrderResult CreatePurchaseDeliveryNoteFromPurchaseOrder(long purchaseOrderNumber, DateTime? supplierDeliveryNoteDate, string? supplierDeliveryNoteNumber)
     {
-        return Client.CallServiceMethod
+        return Client.CallServiceMethod<CreatePurchaseDeliveryNoteFromPurchaseOrderRequest, CreatePurchaseDeliveryNoteFromPurchaseOrderResponse, IPurchaseOrders, CreatePurchaseDeliveryNoteFromPurchaseOrderResult>
         (
-            prepare: () =>
+            () =>
             {
                 // The supplier delivery note date and number are optional and are sent as null
                 // when not given.
@@ -132,11 +132,11 @@ public class PurchaseOrderFunctions : FunctionsBase
 
                 return request;
             },
-            execute: (request, channel) =>
+            (request, channel) =>
             {
                 return channel.CreatePurchaseDeliveryNoteFromPurchaseOrder(request);
             },
-            success: (response, r) =>
+            (response, r) =>
             {
                 // With a null response, all four result properties stay null, so check
                 // PurchaseDeliveryNoteNumber before using the note.
@@ -153,9 +153,9 @@ public class PurchaseOrderFunctions : FunctionsBase
     
     public GetPurchaseDeliveryNotePositionsFromPurchaseOrderResult GetPurchaseDeliveryNotePositionsFromPurchaseOrder(long purchaseOrderNumber)
     {
-        return Client.CallServiceMethod
+        return Client.CallServiceMethod<GetPurchaseDeliveryNotePositionsFromPurchaseOrderRequest, GetPurchaseDeliveryNotePositionsFromPurchaseOrderResponse, IPurchaseOrders, GetPurchaseDeliveryNotePositionsFromPurchaseOrderResult>
         (
-            prepare: () =>
+            () =>
             {
                 var request = new GetPurchaseDeliveryNotePositionsFromPurchaseOrderRequest
                 {
@@ -164,11 +164,11 @@ public class PurchaseOrderFunctions : FunctionsBase
 
                 return request;
             },
-            execute: (request, channel) =>
+            (request, channel) =>
             {
                 return channel.GetPurchaseDeliveryNotePositionsFromPurchaseOrder(request);
             },
-            success: (response, r) =>
+            (response, r) =>
             {
                 if (response is not null)
                 {
@@ -180,9 +180,9 @@ public class PurchaseOrderFunctions : FunctionsBase
     
     public FinishPurchaseOrdersResult FinishPurchaseOrders(List<long> purchaseOrderNumbers)
     {
-        return Client.CallServiceMethod
+        return Client.CallServiceMethod<FinishPurchaseOrdersRequest, FinishPurchaseOrdersResponse, IPurchaseOrders, FinishPurchaseOrdersResult>
         (
-            prepare: () =>
+            () =>
             {
                 // The list goes into the request as given; empty or duplicate numbers are not
                 // filtered here.
@@ -193,11 +193,11 @@ public class PurchaseOrderFunctions : FunctionsBase
 
                 return request;
             },
-            execute: (request, channel) =>
+            (request, channel) =>
             {
                 return channel.FinishPurchaseOrders(request);
             },
-            success: (response, r) =>
+            (response, r) =>
             {
             }
         );

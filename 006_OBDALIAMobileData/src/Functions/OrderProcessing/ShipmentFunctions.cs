@@ -12,9 +12,9 @@ public class ShipmentFunctions : FunctionsBase
 
     public CreateNewShipmentResult CreateNewShipment(long deliveryNoteNumber)
     {
-        return Client.CallServiceMethod
+        return Client.CallServiceMethod<CreateNewShipmentRequest, CreateNewShipmentResponse, IShipment, CreateNewShipmentResult>
         (
-            prepare: () =>
+            () =>
             {
                 var request = new CreateNewShipmentRequest
                 {
@@ -23,11 +23,11 @@ public class ShipmentFunctions : FunctionsBase
 
                 return request;
             },
-            execute: (request, channel) =>
+            (request, channel) =>
             {
                 return channel.CreateNewShipment(request);
             },
-            success: (response, r) =>
+            (response, r) =>
             {
                 // Unlike the purchase order calls, this callback reads the response fields without
                 // a null check.

@@ -2,11 +2,9 @@ using OBDALIA.Mobile.Auxiliary.UserAuthorization;
 using OBDALIA.Mobile.ConnectionModels.Models.Areas.Print.Print;
 using OBDALIA.Mobile.Data;
 using OBDALIA.Mobile.Data.Connections;
-using OBDALIA.Mobile.Interfaces.MasterLookupHelper;
 using OBDALIA.Mobile.Settings;
 using OBDALIA.Mobile.ViewModels.Models.Global;
 using OBDALIA.Mobile.ViewModels.Models.MasterData.Items;
-using OBDALIA.Mobile.ViewModels.Models.UserLookups;
 
 namespace OBDALIA.Mobile.Data.Functions.Print;
 

@@ -1,7 +1,6 @@
 using OBDALIA.Mobile.Auxiliary;
 using OBDALIA.Mobile.Auxiliary.UserAuthorization;
 using OBDALIA.Mobile.ConnectionModels;
-using OBDALIA.Mobile.ConnectionModels.BaseRequestResponse;
 using OBDALIA.Mobile.ConnectionModels.Models.Areas.Common;
 using OBDALIA.Mobile.ConnectionModels.Models.Areas.StockManagement.StockInformation;
 using OBDALIA.Mobile.Data.Connections.LCWebService;
@@ -29,7 +28,7 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
         {
             return Client.CallServiceMethod<GetSupplierSerialNumberRequest, GetSupplierSerialNumberResponse, IStockInformation, GetSupplierSerialNumberResult>
 
-                (PrepareRequest: ()=>
+                (()=>
                     {
                         return new GetSupplierSerialNumberRequest()
                         {
@@ -37,11 +36,11 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
                             SerialNumber = serialNumber
                         };
                     },
-                    ExecuteRequest: (request,channel) =>
+                    (request,channel) =>
                     {
                         return channel.GetSupplierSerialNumber(request);
                     },
-                    OnSuccess: (response,r) =>
+                    (response,r) =>
                     {
                         r.SupplierSerialNumber = response.SupplierSerialNumber;
                     }
@@ -52,7 +51,7 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
         {
             return Client.CallServiceMethod<GetLotInformationRequest, GetLotInformationResponse, IStockInformation, GetLotInformationResult>
 
-                (PrepareRequest: () =>
+                (() =>
                 {
                     return new GetLotInformationRequest()
                     {
@@ -60,11 +59,11 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
                         LotNumber = lotNumber
                     };
                 },
-                    ExecuteRequest: (request, channel) =>
+                    (request, channel) =>
                     {
                         return channel.GetLotInformation(request);
                     },
-                    OnSuccess: (response, r) =>
+                    (response, r) =>
                     {
                         // The response's Lot object is assigned to the result.
                         r.Lot = response.Lot;
@@ -80,7 +79,7 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
         {
             return Client.CallServiceMethod<GetSuggestedItemStorageStockLocationRequest, GetSuggestedItemStorageStockLocationResponse, IStockInformation, GetSuggestedItemStorageStockLocationResult>
 
-                (PrepareRequest: () =>
+                (() =>
                     {
                         return new GetSuggestedItemStorageStockLocationRequest()
                         {
@@ -89,11 +88,11 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
                             SuggestedStockLocationName = suggestedStockLocationName
                         };
                     },
-                    ExecuteRequest: (request, channel) =>
+                    (request, channel) =>
                     {
                         return channel.GetSuggestedItemStorageStockLocation(request);
                     },
-                    OnSuccess: (response, r) =>
+                    (response, r) =>
                     {
                         r.SuggestedStockLocationName = response.SuggestedStockLocationName;
                     }
@@ -109,7 +108,7 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
         {
             return Client.CallServiceMethod<CheckStorageStockLocationRequest, CheckStorageStockLocationResponse, IStockInformation, CheckStorageStockLocationResult>
 
-                (PrepareRequest: () =>
+                (() =>
                 {
                     return new CheckStorageStockLocationRequest()
                     {
@@ -121,11 +120,11 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
                         SuccessLogBookEntry = successLogBookEntry
                     };
                 },
-                    ExecuteRequest: (request, channel) =>
+                    (request, channel) =>
                     {
                         return channel.CheckStorageStockLocation(request);
                     },
-                    OnSuccess: (response, r) =>
+                    (response, r) =>
                     {
                         // Only the validity flag is copied into the result.
                         r.IsStockLocationValid = response.IsStockLocationValid;

@@ -42,18 +42,18 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
 
             result = Client.CallServiceMethod<ExistsStockRequest, ExistsStockResponse, IStockLocations, ExistsStockResult>
             (
-                PrepareRequest: () =>
+                () =>
                 {
                     return new ExistsStockRequest()
                     {
                         StockNumber = stockNumber
                     };
                 },
-                ExecuteRequest: (request, channel) =>
+                (request, channel) =>
                 {
                     return channel.ExistsStock(request);
                 },
-                OnSuccess: (response, r) =>
+                (response, r) =>
                 {
                     r.StockNumber = response.StockNumber;
                     r.IsAvailable = response.IsAvailable;
@@ -82,7 +82,7 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
 
             result = Client.CallServiceMethod<ExistsStockLocationRequest, ExistsStockLocationResponse, IStockLocations, ExistsStockLocationResult>
             (
-                PrepareRequest: () =>
+                () =>
                 {
                     return new ExistsStockLocationRequest()
                     {
@@ -91,11 +91,11 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
                         StockNumber = stockNumber
                     };
                 },
-                ExecuteRequest: (request, channel) =>
+                (request, channel) =>
                 {
                     return channel.ExistsStockLocation(request);
                 },
-                OnSuccess: (response, r) =>
+                (response, r) =>
                 {
                     r.StockNumber = response.StockNumber;
                     r.StockLocationName = response.StockLocationName;
@@ -122,7 +122,7 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
         {
             return Client.CallServiceMethod<GetStockLocationPropertiesRequest, GetStockLocationPropertiesResponse, IStockLocations, GetStockLocationPropertiesResult>
             (
-                PrepareRequest: () =>
+                () =>
                 {
                     return new GetStockLocationPropertiesRequest()
                     {
@@ -133,11 +133,11 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
                         SelectProperties = locationProperties.ToList()
                     };
                 },
-                ExecuteRequest: (request, channel) =>
+                (request, channel) =>
                 {
                     return channel.GetStockLocationProperties(request);
                 },
-                OnSuccess: (response, r) =>
+                (response, r) =>
                 {
                     r.IsAvailable = response.IsAvailable;
                     r.LocationProperties = response.LocationProperties;
@@ -168,7 +168,7 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
         {
             return Client.CallServiceMethod<GetPalletStockLocationRequest, GetPalletStockLocationResponse, IStockLocations, GetPalletStockLocationResult>
             (
-                PrepareRequest: () =>
+                () =>
                 {
                     return new GetPalletStockLocationRequest()
                     {
@@ -177,11 +177,11 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
                         ReservationInfo = reservationInfo
                     };
                 },
-                ExecuteRequest: (request, channel) =>
+                (request, channel) =>
                 {
                     return channel.GetPalletStockLocation(request);
                 },
-                OnSuccess: (response, r) =>
+                (response, r) =>
                 {
                     // When the response is null, none of the location fields are set from it.
                     if (response != null)
@@ -201,7 +201,7 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
         {
             return Client.CallServiceMethod<PrintStockLocationLabelRequest, PrintStockLocationLabelResponse, IStockLocations, PrintStockLocationLabelResult>
             (
-                PrepareRequest: () =>
+                () =>
                 {
                     return new PrintStockLocationLabelRequest()
                     {
@@ -212,13 +212,13 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
                         StockNumber = stockNumber
                     };
                 },
-                ExecuteRequest: (request, channel) =>
+                (request, channel) =>
                 {
                     // Nothing from the response is copied. The result holds only what
                     // FunctionResult itself holds.
                     return channel.PrintStockLocationLabel(request);
                 },
-                OnSuccess: (response, r) =>
+                (response, r) =>
                 {
                     
                 }

@@ -4,12 +4,9 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
   using System.Linq;
 
   using OBDALIA.Mobile.Auxiliary;
-  using OBDALIA.Mobile.Auxiliary.ExtensionMethods;
-  using OBDALIA.Mobile.Auxiliary.Globalization.Globals;
   using OBDALIA.Mobile.Auxiliary.UserAuthorization;
   using OBDALIA.Mobile.ConnectionModels.Models.Areas.StockManagement.StockTransfer;
   using OBDALIA.Mobile.Data.Connections.LCWebService;
-  using OBDALIA.Mobile.Interfaces.Data.StockManagement.StockTransfer;
   using OBDALIA.Mobile.Settings;
   using OBDALIA.Mobile.ViewModels.Models.StockManagement.StockTransfer;
 
@@ -48,7 +45,7 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
       long? orderInx = null,
       long? parentPackingEmptiesInx = null,
       bool? withOutStockPosting = false,
-      QuickTransferPositionType transferType = QuickTransferPositionType.Transfer)
+      QuickTransferPositionType transferType = QuickTransferPositionType.FreeTransfer)
     {
       // Each call passes three delegates to CallServiceMethod. The first builds the request from
       // the arguments, the second invokes the channel with that request, and the third copies

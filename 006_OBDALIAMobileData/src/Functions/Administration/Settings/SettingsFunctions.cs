@@ -29,15 +29,15 @@ namespace OBDALIA.Mobile.Data.Functions.Administration.Settings
                 GetSettingsResponse,
                 ISettings,
                 GetSettingsResult>(
-                    prepareRequest: () =>
+                    () =>
                     {
                         return new GetSettingsRequest();
                     },
-                    executeWorkerMethod: (request, channel) =>
+                    (request, channel) =>
                     {
                         return channel.GetSettings(request);
                     },
-                    processingResult: (response, r) =>
+                    (response, r) =>
                     {
                         // Hands the response list to the caller as it is, without building a new
                         // list.
@@ -58,7 +58,7 @@ namespace OBDALIA.Mobile.Data.Functions.Administration.Settings
                 InitSettingsResponse,
                 ISettings,
                 InitDefaultSettingsResult>(
-                    prepareRequest: () =>
+                    () =>
                     {
                         // The given defaults are sent unchanged; this method does not filter or
                         // merge them.
@@ -67,12 +67,12 @@ namespace OBDALIA.Mobile.Data.Functions.Administration.Settings
                             Settings = defaultSettings
                         };
                     },
-                    executeWorkerMethod: (request, channel) =>
+                    (request, channel) =>
                     {
                         // The response carries nothing to copy back; only the result type is used.
                         return channel.InitSettings(request);
                     },
-                    processingResult: (response, r) =>
+                    (response, r) =>
                     {
                     })?.ResultType == FunctionResultType.Success;
         }

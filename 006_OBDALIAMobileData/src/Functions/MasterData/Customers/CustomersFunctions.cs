@@ -40,7 +40,7 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Customers
             SearchedCustomersModel searchCustomer = new SearchedCustomersModel();
             errorMessage = string.Empty;
             var r = Client.CallServiceMethod<SearchCustomerRequest, SearchCustomerResponse, ICustomers, SearchCustomersResult>(
-              prepareRequestFunction: () =>
+              () =>
               {
                   return new SearchCustomerRequest()
                   {
@@ -48,11 +48,11 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Customers
                       CustomerNumber = searchRequest?.CustomerNumber
                   };
               },
-              executeFunction: (request, channel) =>
+              (request, channel) =>
               {
                   return channel.SearchCustomer(request);
               },
-              onSuccess: (response, r) =>
+              (response, r) =>
               {
                   r.Customers = response.Customers;
                   r.Customer = response.Customer;

@@ -1,4 +1,3 @@
-using WELROFEN.TranslationCore.Message;
 using System.Collections.Generic;
 using OBDALIA.Mobile.Auxiliary.Converter;
 using OBDALIA.Mobile.Auxiliary.UserAuthorization;
@@ -8,7 +7,6 @@ using OBDALIA.Mobile.ConnectionModels.Models.Areas.MasterData.Items.DTO;
 using OBDALIA.Mobile.Data.Connections.LCWebService;
 using OBDALIA.Mobile.Settings;
 using OBDALIA.Mobile.ViewModels.Models.MasterData.Items;
-using OBDALIA.Mobile.ViewModels.Models.MasterData.Items.PartialData;
 
 namespace OBDALIA.Mobile.Data.Functions.MasterData.Items
 {
@@ -32,7 +30,7 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Items
         public SearchItemsResult SearchItems(string barcode, string itemNumber)
         {
             return Client.CallServiceMethod<SearchItemsRequest, SearchItemsResponse, IItems, SearchItemsResult>(
-                prepareRequestFunction: () =>
+                () =>
                 {
                     return new SearchItemsRequest()
                     {
@@ -40,11 +38,11 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Items
                         ItemNumber = itemNumber
                     };
                 },
-                executeFunction: (request, channel) =>
+                (request, channel) =>
                 {
                     return channel.SearchItems(request);
                 },
-                onSuccess: (response, r) =>
+                (response, r) =>
                 {
                     // ConvertAll keeps the service's order and maps each DTO to a
                     // SearchedItemModel on its own, so the list has exactly as many entries as the
@@ -61,7 +59,7 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Items
         public SearchItemsResult SearchEmptiesItems()
         {
             return Client.CallServiceMethod<SearchItemsRequest, SearchItemsResponse, IItems, SearchItemsResult>(
-                   prepareRequestFunction: () =>
+                   () =>
                    {
                        return new SearchItemsRequest()
                        {
@@ -76,11 +74,11 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Items
                          },
                        };
                    },
-                   executeFunction: (request, channel) =>
+                   (request, channel) =>
                    {
                        return channel.SearchItems(request);
                    },
-                   onSuccess: (response, r) =>
+                   (response, r) =>
                    {
                        r.Items = response.Items.ConvertAll(x => Converter.ConvertDTOGeneric<SearchedItemModel>(x));
                    }
@@ -95,18 +93,18 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Items
         public ItemDataResult GetItemData(string scannedItemNumber)
         {
             return Client.CallServiceMethod<GetItemDataRequest, GetItemDataResponse, IItems, ItemDataResult>(
-                 prepareRequestFunction: () =>
+                 () =>
                  {
                      return new GetItemDataRequest()
                      {
                          ScannedItemNumber = scannedItemNumber
                      };
                  },
-                 executeFunction: (request, channel) =>
+                 (request, channel) =>
                  {
                      return channel.GetItemData(request);
                  },
-                 onSuccess: (response, r) =>
+                 (response, r) =>
                  {
                      // With a null response ItemData stays null, so this field alone does not tell
                      // "no data" apart from "no response". Read ErrorMessage as well.
@@ -126,18 +124,18 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Items
         public IsItemNumberValidResult GetIsItemNumberValid(string scannedItemNumber)
         {
             return Client.CallServiceMethod<GetIsItemNumberValidRequest, GetIsItemNumberValidResponse, IItems, IsItemNumberValidResult>(
-                 prepareRequestFunction: () =>
+                 () =>
                  {
                      return new GetIsItemNumberValidRequest()
                      {
                          ScannedItemNumber = scannedItemNumber
                      };
                  },
-                 executeFunction: (request, channel) =>
+                 (request, channel) =>
                  {
                      return channel.GetIsItemNumberValid(request);
                  },
-                 onSuccess: (response, r) =>
+                 (response, r) =>
                  {
                      // A null response leaves ItemNumberValid at false, which looks the same as an
                      // invalid number. Read ErrorMessage as well.
@@ -164,18 +162,18 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Items
             ItemPackagingUnitsModel itemPackagingUnitsModel = searchRequest;
             errorMessage = string.Empty;
             var r = Client.CallServiceMethod<GetPackagingUnitsRequest, GetPackagingUnitsResponse, IItems, PackagingUnitResult>(
-               prepareRequestFunction: () =>
+               () =>
                {
                    return new GetPackagingUnitsRequest()
                    {
                        ItemNumber = searchRequest.ItemNumber
                    };
                },
-               executeFunction: (request, channel) =>
+               (request, channel) =>
                {
                    return channel.GetPackagingUnits(request);
                },
-               onSuccess: (response, r) =>
+               (response, r) =>
                {
                    r.PackagingUnits = response.packagingUnits;
                }
@@ -199,18 +197,18 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Items
         public IsEndProductResult GetIsEndProduct(string scannedItemNumber)
         {
             return Client.CallServiceMethod<GetIsEndProductRequest, GetIsEndProductResponse, IItems, IsEndProductResult>(
-                 prepareRequestFunction: () =>
+                 () =>
                  {
                      return new GetIsEndProductRequest()
                      {
                          ItemNumber = scannedItemNumber
                      };
                  },
-                 executeFunction: (request, channel) =>
+                 (request, channel) =>
                  {
                      return channel.GetIsEndProduct(request);
                  },
-                 onSuccess: (response, r) =>
+                 (response, r) =>
                  {
                      // False both for an item that is not an end product and for a null response.
                      if (response != null)
@@ -231,18 +229,18 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Items
         public GetItemBarcodesResult GetItemBarcodes(string itemNumber)
         {
             return Client.CallServiceMethod<GetItemBarcodesRequest, GetItemBarcodesResponse, IItems, GetItemBarcodesResult>(
-                 prepareRequestFunction: () =>
+                 () =>
                  {
                      return new GetItemBarcodesRequest()
                      {
                          ItemNumber = itemNumber
                      };
                  },
-                 executeFunction: (request, channel) =>
+                 (request, channel) =>
                  {
                      return channel.GetItemBarcodes(request);
                  },
-                 onSuccess: (response, r) =>
+                 (response, r) =>
                  {
                      // All three collections are taken as the service returns them, with nothing
                      // filtered or converted here.
@@ -261,7 +259,7 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Items
         public AddItemBarcodeResult AddItemBarcode(string itemNumber, string barcode, string quantityUnit, long? supplierNumber)
         {
             return Client.CallServiceMethod<AddItemBarcodeRequest, AddItemBarcodeResponse, IItems, AddItemBarcodeResult>(
-                 prepareRequestFunction: () =>
+                 () =>
                  {
                      // A null supplierNumber is passed to the service as it is.
                      return new AddItemBarcodeRequest()
@@ -272,11 +270,11 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Items
                          SupplierNumber = supplierNumber
                      };
                  },
-                 executeFunction: (request, channel) =>
+                 (request, channel) =>
                  {
                      return channel.AddItemBarcode(request);
                  },
-                 onSuccess: (response, r) =>
+                 (response, r) =>
                  {
                      r.AlreadyAssignedItemNumbers = response.AlreadyAssignedItemNumbers;
                  }
@@ -295,18 +293,18 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Items
         public DeleteItemBarcodeResult DeleteItemBarcode(long? inx)
         {
             return Client.CallServiceMethod<DeleteItemBarcodeRequest, DeleteItemBarcodeResponse, IItems, DeleteItemBarcodeResult>(
-                 prepareRequestFunction: () =>
+                 () =>
                  {
                      return new DeleteItemBarcodeRequest()
                      {
                          Inx = inx
                      };
                  },
-                 executeFunction: (request, channel) =>
+                 (request, channel) =>
                  {
                      return channel.DeleteItemBarcode(request);
                  },
-                 onSuccess: (response, r) =>
+                 (response, r) =>
                  {
                      r.Successful = response.Successful;
                  }
