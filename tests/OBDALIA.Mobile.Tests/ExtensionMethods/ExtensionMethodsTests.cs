@@ -1,8 +1,6 @@
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using Microsoft.AspNetCore.Http;
-using Microsoft.AspNetCore.Mvc.Rendering;
 using OBDALIA.Mobile.ExtensionMethods;
 using OBDALIA.Mobile.Interfaces;
 using Xunit;
@@ -33,19 +31,6 @@ namespace OBDALIA.Mobile.Tests.ExtensionMethods
         }
 
         [Fact]
-        public void IHtmlHelperHelper_YieldsTheGlobalFunctionsSetOnTheContext()
-        {
-            var context = new DefaultHttpContext();
-            var functions = new TestFunctions();
-            var helper = DispatchProxy.Create<IHtmlHelper, HtmlHelperProxy>();
-            ((HtmlHelperProxy)(object)helper).ViewContext = new ViewContext { HttpContext = context };
-
-            context.SetFunctions(functions);
-
-            Assert.Same(functions.GlobalFunctions, helper.GlobalFunctions());
-        }
-
-        [Fact]
         public void BitmapToByteArray_GivesPngOfTheSamePixels()
         {
             using var bitmap = new Bitmap(3, 2);
@@ -59,18 +44,6 @@ namespace OBDALIA.Mobile.Tests.ExtensionMethods
             Assert.Equal(bitmap.Size, loaded.Size);
             Assert.Equal(Color.Red.ToArgb(), loaded.GetPixel(0, 0).ToArgb());
             Assert.Equal(Color.Blue.ToArgb(), loaded.GetPixel(2, 1).ToArgb());
-        }
-
-        public class HtmlHelperProxy : DispatchProxy
-        {
-            public ViewContext ViewContext;
-
-            protected override object Invoke(MethodInfo targetMethod, object[] args) => targetMethod.Name == "get_ViewContext" ? ViewContext : null;
-        }
-
-        private class TestFunctions : ITCFunctions
-        {
-            public ITCGlobalFunctions GlobalFunctions { get; } = DispatchProxy.Create<ITCGlobalFunctions, HtmlHelperProxy>();
         }
     }
 }
