@@ -43,16 +43,17 @@ namespace OBDALIA.Mobile.ViewModels.Models.Global
 
         public DisplayMessageModel AddMessage(string text)
         {
-            // The level is computed before the new message is added, so it reflects only the
-            // earlier messages and ignores the one being added.
+            // The level is computed after the new message is added, so it reflects every message.
+            var message = Messages.Add(text);
             SetTitleLevel();
-            return Messages.Add(text);
+            return message;
         }
 
         public DisplayMessageModel AddMessage(string text, DisplayMessageLevel level)
         {
+            var message = Messages.Add(text, level);
             SetTitleLevel();
-            return Messages.Add(text, level);
+            return message;
         }
 
         /// <summary>
