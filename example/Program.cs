@@ -10,7 +10,7 @@ using OBDALIA.Mobile.Settings;
 using OBDALIA.Mobile.ViewModels.Models;
 
 // Plays the web application's part: the ERP stand-in at the configured host, a login, the home
-// menu of the user, and an item looked up by its barcode.
+// menu of the user, an item looked up by its barcode, put into a basket and read back.
 string host = new DatabaseSettings(null).ConnectionLCWebServiceSettings.Service.Host;
 using RunningErpService erp = ErpServiceHost.Start(host);
 Console.WriteLine("ERP stand-in: " + erp.Url);
@@ -42,5 +42,18 @@ var search = functions.ItemsFunctions.SearchItems(barcode, null);
 foreach (var item in search.Items ?? new())
 {
     Console.WriteLine($"Item for barcode {barcode}: {item.ItemNumber} {item.ItemName}");
+
+    long? basketNumber = null;
+    if (!functions.BasketFunctions.AddBasketItems(ref basketNumber, 10001, null, null, item.ItemNumber, 5, "Stk", null, 1, "A-01-01", null, out error))
+    {
+        Console.WriteLine("Basket failed: " + error);
+        return 1;
+    }
+    var basket = functions.BasketFunctions.GetBasket(basketNumber.Value, out error);
+    Console.WriteLine($"Basket {basket.BasketNumber} of customer {basket.CustomerNumber} ({basket.Name1}):");
+    foreach (var line in basket.Items)
+    {
+        Console.WriteLine($"  {line.Quantity} {line.QuantityUnit} {line.ItemNumber} {line.ItemDescription1}");
+    }
 }
 return 0;
