@@ -7,7 +7,11 @@ public partial class ErpData
     public List<PrinterRow> Printers { get; set; } = new List<PrinterRow>();
     public List<PrintLayoutRow> PrintLayouts { get; set; } = new List<PrintLayoutRow>();
 
-    /// <summary>Recorded by PrintItemLabels; not seeded.</summary>
+    /// <summary>
+    /// Recorded by the label and stock prints: PrintItemLabels, the item labels of
+    /// AddNewPurchaseDeliveryNoteItem, PrintStockSummary and PrintStockLocationLabel (shipping labels
+    /// and other documents go to DocumentPrintJobs); not seeded.
+    /// </summary>
     public List<PrintJobRow> PrintJobs { get; set; } = new List<PrintJobRow>();
 }
 

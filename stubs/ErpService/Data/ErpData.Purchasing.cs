@@ -10,6 +10,92 @@ public partial class ErpData
     public List<PurchaseOrderPositionRow> PurchaseOrderPositions { get; set; } = new List<PurchaseOrderPositionRow>();
     public List<PurchaseDeliveryNoteRow> PurchaseDeliveryNotes { get; set; } = new List<PurchaseDeliveryNoteRow>();
     public List<PurchaseDeliveryNoteItemRow> PurchaseDeliveryNoteItems { get; set; } = new List<PurchaseDeliveryNoteItemRow>();
+
+    public PurchaseOrderRow FindPurchaseOrder(long? purchaseOrderNumber)
+    {
+        return PurchaseOrders.FirstOrDefault(o => o.PurchaseOrderNumber == purchaseOrderNumber);
+    }
+
+    public PurchaseDeliveryNoteRow FindPurchaseDeliveryNote(long? purchaseDeliveryNoteNumber)
+    {
+        return PurchaseDeliveryNotes.FirstOrDefault(n => n.PurchaseDeliveryNoteNumber == purchaseDeliveryNoteNumber);
+    }
+
+    /// <summary>
+    /// A purchase order or purchase delivery note (its LockedBy) is locked for the user when another
+    /// user holds it; user names are compared without case.
+    /// </summary>
+    public static bool IsLockedByOther(string lockedBy, string userName)
+    {
+        return !string.IsNullOrEmpty(lockedBy) && !string.Equals(lockedBy, userName, StringComparison.OrdinalIgnoreCase);
+    }
+
+    public static string PurchaseOrderNotFound(long? purchaseOrderNumber)
+    {
+        return "Purchase order " + purchaseOrderNumber + " not found.";
+    }
+
+    public static string PurchaseOrderLocked(PurchaseOrderRow order)
+    {
+        return "Purchase order " + order.PurchaseOrderNumber + " is locked by user " + order.LockedBy + ".";
+    }
+
+    public static string PurchaseDeliveryNoteNotFound(long? purchaseDeliveryNoteNumber)
+    {
+        return "Purchase delivery note " + purchaseDeliveryNoteNumber + " not found.";
+    }
+
+    /// <summary>
+    /// Why no purchase delivery note can be made from the order (found under the number), or null:
+    /// the order must exist, be open and not be held by another user.
+    /// </summary>
+    public static string CheckPurchaseOrderForDeliveryNote(PurchaseOrderRow order, long? purchaseOrderNumber, string userName)
+    {
+        if (order == null)
+            return PurchaseOrderNotFound(purchaseOrderNumber);
+        if (order.Finished)
+            return "Purchase order " + order.PurchaseOrderNumber + " is finished.";
+        if (IsLockedByOther(order.LockedBy, userName))
+            return PurchaseOrderLocked(order);
+        return null;
+    }
+
+    /// <summary>
+    /// Adds a new, empty purchase delivery note of the order's supplier for the order, and returns
+    /// what CreatePurchaseDeliveryNoteFromPurchaseOrder answers about it.
+    /// </summary>
+    public NewPurchaseDeliveryNote AddPurchaseDeliveryNote(PurchaseOrderRow order, string supplierDeliveryNoteNumber, DateTime? supplierDeliveryNoteDate)
+    {
+        PurchaseDeliveryNoteRow note = new PurchaseDeliveryNoteRow
+        {
+            PurchaseDeliveryNoteNumber = NextNumber(PurchaseDeliveryNotes.Select(n => n.PurchaseDeliveryNoteNumber)),
+            SupplierNumber = order.SupplierNumber,
+            PurchaseOrderNumber = order.PurchaseOrderNumber,
+            SupplierDeliveryNoteNumber = supplierDeliveryNoteNumber,
+            SupplierDeliveryNoteDate = supplierDeliveryNoteDate
+        };
+        PurchaseDeliveryNotes.Add(note);
+
+        return new NewPurchaseDeliveryNote
+        {
+            PurchaseOrderNumber = order.PurchaseOrderNumber,
+            SupplierNumber = order.SupplierNumber,
+            SupplierName = FindSupplier(order.SupplierNumber)?.Name1,
+            PurchaseDeliveryNoteNumber = note.PurchaseDeliveryNoteNumber
+        };
+    }
+}
+
+/// <summary>
+/// The answer of CreatePurchaseDeliveryNoteFromPurchaseOrder, which IGoodsReceived and IPurchaseOrders
+/// each have as their own response class with these fields (filled with ServiceBase.Copy). Not a table.
+/// </summary>
+public class NewPurchaseDeliveryNote
+{
+    public long? PurchaseOrderNumber { get; set; }
+    public long? SupplierNumber { get; set; }
+    public string SupplierName { get; set; }
+    public long? PurchaseDeliveryNoteNumber { get; set; }
 }
 
 public class PurchaseOrderRow

@@ -4,6 +4,11 @@ namespace ErpService;
 public partial class ErpData
 {
     public List<SupplierRow> Suppliers { get; set; } = new List<SupplierRow>();
+
+    public SupplierRow FindSupplier(long? supplierNumber)
+    {
+        return Suppliers.FirstOrDefault(s => s.SupplierNumber == supplierNumber);
+    }
 }
 
 public class SupplierRow

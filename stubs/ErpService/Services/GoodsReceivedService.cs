@@ -1,6 +1,5 @@
 // Stand-in for the ERP web service: IGoodsReceived (purchase orders and purchase delivery notes for
 // goods receipt), on the purchasing data of Data/ErpData.Purchasing.cs.
-using OBDALIA.Mobile.ConnectionModels.Models;
 using OBDALIA.Mobile.ConnectionModels.Models.Areas.MasterData.Addresses;
 using OBDALIA.Mobile.ConnectionModels.Models.Areas.StockManagement.GoodsReceived;
 using OBDALIA.Mobile.ConnectionModels.Models.Areas.StockManagement.GoodsReceived.DTO;
@@ -16,13 +15,13 @@ public class GoodsReceivedService : ServiceBase, IGoodsReceived
     public GetGoodsReceivedNoteResponse GetGoodsReceivedNote(GetGoodsReceivedNoteRequest request)
     {
         GetGoodsReceivedNoteResponse response = new GetGoodsReceivedNoteResponse();
-        PurchaseDeliveryNoteRow note = Data.PurchaseDeliveryNotes.FirstOrDefault(n => n.PurchaseDeliveryNoteNumber == request.PurchaseDeliveryNoteNumber);
+        PurchaseDeliveryNoteRow note = Data.FindPurchaseDeliveryNote(request.PurchaseDeliveryNoteNumber);
         if (note == null)
-            return Fail(response, "Purchase delivery note " + request.PurchaseDeliveryNoteNumber + " not found.");
+            return Fail(response, ErpData.PurchaseDeliveryNoteNotFound(request.PurchaseDeliveryNoteNumber));
 
         response.GoodsReceivedNote = new GoodsReceivedNote
         {
-            Header = new GoodsReceivedNoteHeader { PurchaseDeliveryNoteNumber = note.PurchaseDeliveryNoteNumber, SupplierNumber = note.SupplierNumber, Address = Copy<RawAddress>(Supplier(note.SupplierNumber)) },
+            Header = new GoodsReceivedNoteHeader { PurchaseDeliveryNoteNumber = note.PurchaseDeliveryNoteNumber, SupplierNumber = note.SupplierNumber, Address = Copy<RawAddress>(Data.FindSupplier(note.SupplierNumber)) },
             Positions = Data.PurchaseDeliveryNoteItems.Where(i => i.PurchaseDeliveryNoteNumber == note.PurchaseDeliveryNoteNumber).OrderBy(i => i.Weposinx).Select((line, index) =>
             {
                 ItemRow item = Data.FindItem(line.ItemNumber);
@@ -59,12 +58,12 @@ public class GoodsReceivedService : ServiceBase, IGoodsReceived
     public GetGoodsReceivedPurchaseOrderResponse GetGoodsReceivedPurchaseOrder(GetGoodsReceivedPurchaseOrderRequest request)
     {
         GetGoodsReceivedPurchaseOrderResponse response = new GetGoodsReceivedPurchaseOrderResponse();
-        PurchaseOrderRow order = FindOrder(request.PurchaseOrderNumber);
+        PurchaseOrderRow order = Data.FindPurchaseOrder(request.PurchaseOrderNumber);
         if (order == null)
-            return Fail(response, NotFound(request.PurchaseOrderNumber));
+            return Fail(response, ErpData.PurchaseOrderNotFound(request.PurchaseOrderNumber));
 
-        SupplierRow supplier = Supplier(order.SupplierNumber);
-        response.IsLocked = IsLocked(order, request);
+        SupplierRow supplier = Data.FindSupplier(order.SupplierNumber);
+        response.IsLocked = ErpData.IsLockedByOther(order.LockedBy, Session(request).UserName);
         response.PurchaseOrderData = new GoodsReceivedPurchaseOrderData
         {
             Inx = order.PurchaseOrderNumber,
@@ -86,50 +85,13 @@ public class GoodsReceivedService : ServiceBase, IGoodsReceived
     public CreatePurchaseDeliveryNoteFromPurchaseOrderResponse CreatePurchaseDeliveryNoteFromPurchaseOrder(CreatePurchaseDeliveryNoteFromPurchaseOrderRequest request)
     {
         CreatePurchaseDeliveryNoteFromPurchaseOrderResponse response = new CreatePurchaseDeliveryNoteFromPurchaseOrderResponse();
-        PurchaseOrderRow order = FindOrder(request.PurchaseOrderNumber);
-        if (order == null)
-            return Fail(response, NotFound(request.PurchaseOrderNumber));
-        if (order.Finished)
-            return Fail(response, "Purchase order " + order.PurchaseOrderNumber + " is finished.");
-        if (IsLocked(order, request))
-            return Fail(response, "Purchase order " + order.PurchaseOrderNumber + " is locked by user " + order.LockedBy + ".");
+        PurchaseOrderRow order = Data.FindPurchaseOrder(request.PurchaseOrderNumber);
+        string error = ErpData.CheckPurchaseOrderForDeliveryNote(order, request.PurchaseOrderNumber, Session(request).UserName);
+        if (error != null)
+            return Fail(response, error);
         if (string.IsNullOrWhiteSpace(request.SupplierDeliveryNoteNumber))
             return Fail(response, "The supplier's delivery note number is missing.");
 
-        PurchaseDeliveryNoteRow note = new PurchaseDeliveryNoteRow
-        {
-            PurchaseDeliveryNoteNumber = ErpData.NextNumber(Data.PurchaseDeliveryNotes.Select(n => n.PurchaseDeliveryNoteNumber)),
-            SupplierNumber = order.SupplierNumber,
-            PurchaseOrderNumber = order.PurchaseOrderNumber,
-            SupplierDeliveryNoteNumber = request.SupplierDeliveryNoteNumber,
-            SupplierDeliveryNoteDate = request.SupplierDeliveryNoteDate
-        };
-        Data.PurchaseDeliveryNotes.Add(note);
-
-        response.PurchaseOrderNumber = order.PurchaseOrderNumber;
-        response.SupplierNumber = order.SupplierNumber;
-        response.SupplierName = Supplier(order.SupplierNumber)?.Name1;
-        response.PurchaseDeliveryNoteNumber = note.PurchaseDeliveryNoteNumber;
-        return response;
-    }
-
-    private PurchaseOrderRow FindOrder(long? purchaseOrderNumber)
-    {
-        return Data.PurchaseOrders.FirstOrDefault(o => o.PurchaseOrderNumber == purchaseOrderNumber);
-    }
-
-    private SupplierRow Supplier(long supplierNumber)
-    {
-        return Data.Suppliers.FirstOrDefault(s => s.SupplierNumber == supplierNumber);
-    }
-
-    private bool IsLocked(PurchaseOrderRow order, ServiceRequest request)
-    {
-        return !string.IsNullOrEmpty(order.LockedBy) && !string.Equals(order.LockedBy, Session(request).UserName, StringComparison.OrdinalIgnoreCase);
-    }
-
-    private static string NotFound(long? purchaseOrderNumber)
-    {
-        return "Purchase order " + purchaseOrderNumber + " not found.";
+        return Copy<CreatePurchaseDeliveryNoteFromPurchaseOrderResponse>(Data.AddPurchaseDeliveryNote(order, request.SupplierDeliveryNoteNumber, request.SupplierDeliveryNoteDate));
     }
 }

@@ -11,17 +11,17 @@ public class PurchaseDeliveryNotesService : ServiceBase, IPurchaseDeliveryNotes
     /// <summary>An unknown number is a valid answer here (false), not an error.</summary>
     public GetIsPurchaseDeliveryNoteNumberValidResponse GetIsPurchaseDeliveryNoteNumberValid(GetIsPurchaseDeliveryNoteNumberValidRequest request)
     {
-        return new GetIsPurchaseDeliveryNoteNumberValidResponse { PurchaseDeliveryNoteNumberExists = Find(request.PurchaseDeliveryNoteNumber) != null };
+        return new GetIsPurchaseDeliveryNoteNumberValidResponse { PurchaseDeliveryNoteNumberExists = Data.FindPurchaseDeliveryNote(request.PurchaseDeliveryNoteNumber) != null };
     }
 
     /// <summary>Success when the note is free or the caller's own; an error when another user holds it.</summary>
     public GetIsPurchaseDeliveryNoteLockedResponse GetIsPurchaseDeliveryNoteLocked(GetIsPurchaseDeliveryNoteLockedRequest request)
     {
         GetIsPurchaseDeliveryNoteLockedResponse response = new GetIsPurchaseDeliveryNoteLockedResponse();
-        PurchaseDeliveryNoteRow note = Find(request.PurchaseDeliveryNoteNumber);
+        PurchaseDeliveryNoteRow note = Data.FindPurchaseDeliveryNote(request.PurchaseDeliveryNoteNumber);
         if (note == null)
-            return Fail(response, NotFound(request.PurchaseDeliveryNoteNumber));
-        if (IsLocked(note, request))
+            return Fail(response, ErpData.PurchaseDeliveryNoteNotFound(request.PurchaseDeliveryNoteNumber));
+        if (ErpData.IsLockedByOther(note.LockedBy, Session(request).UserName))
             return Fail(response, Locked(note));
         return response;
     }
@@ -33,7 +33,7 @@ public class PurchaseDeliveryNotesService : ServiceBase, IPurchaseDeliveryNotes
     public AddNewPurchaseDeliveryNoteItemResponse AddNewPurchaseDeliveryNoteItem(AddNewPurchaseDeliveryNoteItemRequest request)
     {
         AddNewPurchaseDeliveryNoteItemResponse response = new AddNewPurchaseDeliveryNoteItemResponse();
-        PurchaseDeliveryNoteRow note = Find(request.PurchaseDeliveryNoteNumber);
+        PurchaseDeliveryNoteRow note = Data.FindPurchaseDeliveryNote(request.PurchaseDeliveryNoteNumber);
         string error = CheckEditable(note, request.PurchaseDeliveryNoteNumber, request) ?? Check(note, request.ItemList, true);
         if (error != null)
             return Fail(response, error);
@@ -70,7 +70,7 @@ public class PurchaseDeliveryNotesService : ServiceBase, IPurchaseDeliveryNotes
     public AddOrUpdatePurchaseDeliveryNoteItemResponse AddOrUpdatePurchaseDeliveryNoteItem(AddOrUpdatePurchaseDeliveryNoteItemRequest request)
     {
         AddOrUpdatePurchaseDeliveryNoteItemResponse response = new AddOrUpdatePurchaseDeliveryNoteItemResponse();
-        PurchaseDeliveryNoteRow note = Find(request.PurchaseDeliveryNoteNumber);
+        PurchaseDeliveryNoteRow note = Data.FindPurchaseDeliveryNote(request.PurchaseDeliveryNoteNumber);
         string error = CheckEditable(note, request.PurchaseDeliveryNoteNumber, request) ?? Check(note, request.ItemList, false);
         if (error != null)
             return Fail(response, error);
@@ -88,7 +88,7 @@ public class PurchaseDeliveryNotesService : ServiceBase, IPurchaseDeliveryNotes
     {
         FinishPurchaseDeliveryNoteResponse response = new FinishPurchaseDeliveryNoteResponse();
         long number = (long)request.PurchaseDeliveryNoteNumber;
-        PurchaseDeliveryNoteRow note = Find(number);
+        PurchaseDeliveryNoteRow note = Data.FindPurchaseDeliveryNote(number);
         List<PurchaseDeliveryNoteItem> items = request.ItemList ?? new List<PurchaseDeliveryNoteItem>();
         string error = CheckEditable(note, number, request) ?? (items.Count > 0 ? Check(note, items, false) : null);
         if (error != null)
@@ -101,21 +101,6 @@ public class PurchaseDeliveryNotesService : ServiceBase, IPurchaseDeliveryNotes
         return response;
     }
 
-    private PurchaseDeliveryNoteRow Find(long? number)
-    {
-        return Data.PurchaseDeliveryNotes.FirstOrDefault(n => n.PurchaseDeliveryNoteNumber == number);
-    }
-
-    private bool IsLocked(PurchaseDeliveryNoteRow note, ServiceRequest request)
-    {
-        return !string.IsNullOrEmpty(note.LockedBy) && !string.Equals(note.LockedBy, Session(request).UserName, StringComparison.OrdinalIgnoreCase);
-    }
-
-    private static string NotFound(long? number)
-    {
-        return "Purchase delivery note " + number + " not found.";
-    }
-
     private static string Locked(PurchaseDeliveryNoteRow note)
     {
         return "Purchase delivery note " + note.PurchaseDeliveryNoteNumber + " is locked by user " + note.LockedBy + ".";
@@ -125,10 +110,10 @@ public class PurchaseDeliveryNotesService : ServiceBase, IPurchaseDeliveryNotes
     private string CheckEditable(PurchaseDeliveryNoteRow note, long? number, ServiceRequest request)
     {
         if (note == null)
-            return NotFound(number);
+            return ErpData.PurchaseDeliveryNoteNotFound(number);
         if (note.Finished)
             return "Purchase delivery note " + note.PurchaseDeliveryNoteNumber + " is finished.";
-        if (IsLocked(note, request))
+        if (ErpData.IsLockedByOther(note.LockedBy, Session(request).UserName))
             return Locked(note);
         return null;
     }

@@ -10,18 +10,18 @@ public class PurchaseOrdersService : ServiceBase, IPurchaseOrders
     /// <summary>An unknown number is a valid answer here (false), not an error.</summary>
     public GetIsPurchaseOrderNumberValidResponse GetIsPurchaseOrderNumberValid(GetIsPurchaseOrderNumberValidRequest request)
     {
-        return new GetIsPurchaseOrderNumberValidResponse { PurchaseOrderNumberExists = Find(request.PurchaseOrderNumber) != null };
+        return new GetIsPurchaseOrderNumberValidResponse { PurchaseOrderNumberExists = Data.FindPurchaseOrder(request.PurchaseOrderNumber) != null };
     }
 
     /// <summary>Success when the order is free or the caller's own; an error when another user holds it.</summary>
     public GetIsPurchaseOrderLockedResponse GetIsPurchaseOrderLocked(GetIsPurchaseOrderLockedRequest request)
     {
         GetIsPurchaseOrderLockedResponse response = new GetIsPurchaseOrderLockedResponse();
-        PurchaseOrderRow order = Find(request.PurchaseOrderNumber);
+        PurchaseOrderRow order = Data.FindPurchaseOrder(request.PurchaseOrderNumber);
         if (order == null)
-            return Fail(response, NotFound(request.PurchaseOrderNumber));
-        if (IsLocked(order, request))
-            return Fail(response, Locked(order));
+            return Fail(response, ErpData.PurchaseOrderNotFound(request.PurchaseOrderNumber));
+        if (ErpData.IsLockedByOther(order.LockedBy, Session(request).UserName))
+            return Fail(response, ErpData.PurchaseOrderLocked(order));
         return response;
     }
 
@@ -29,29 +29,12 @@ public class PurchaseOrdersService : ServiceBase, IPurchaseOrders
     public CreatePurchaseDeliveryNoteFromPurchaseOrderResponse CreatePurchaseDeliveryNoteFromPurchaseOrder(CreatePurchaseDeliveryNoteFromPurchaseOrderRequest request)
     {
         CreatePurchaseDeliveryNoteFromPurchaseOrderResponse response = new CreatePurchaseDeliveryNoteFromPurchaseOrderResponse();
-        PurchaseOrderRow order = Find(request.PurchaseOrderNumber);
-        if (order == null)
-            return Fail(response, NotFound(request.PurchaseOrderNumber));
-        if (order.Finished)
-            return Fail(response, "Purchase order " + order.PurchaseOrderNumber + " is finished.");
-        if (IsLocked(order, request))
-            return Fail(response, Locked(order));
+        PurchaseOrderRow order = Data.FindPurchaseOrder(request.PurchaseOrderNumber);
+        string error = ErpData.CheckPurchaseOrderForDeliveryNote(order, request.PurchaseOrderNumber, Session(request).UserName);
+        if (error != null)
+            return Fail(response, error);
 
-        PurchaseDeliveryNoteRow note = new PurchaseDeliveryNoteRow
-        {
-            PurchaseDeliveryNoteNumber = ErpData.NextNumber(Data.PurchaseDeliveryNotes.Select(n => n.PurchaseDeliveryNoteNumber)),
-            SupplierNumber = order.SupplierNumber,
-            PurchaseOrderNumber = order.PurchaseOrderNumber,
-            SupplierDeliveryNoteNumber = request.SupplierDeliveryNoteNumber,
-            SupplierDeliveryNoteDate = request.SupplierDeliveryNoteDate
-        };
-        Data.PurchaseDeliveryNotes.Add(note);
-
-        response.PurchaseOrderNumber = order.PurchaseOrderNumber;
-        response.SupplierNumber = order.SupplierNumber;
-        response.SupplierName = Data.Suppliers.FirstOrDefault(s => s.SupplierNumber == order.SupplierNumber)?.Name1;
-        response.PurchaseDeliveryNoteNumber = note.PurchaseDeliveryNoteNumber;
-        return response;
+        return Copy<CreatePurchaseDeliveryNoteFromPurchaseOrderResponse>(Data.AddPurchaseDeliveryNote(order, request.SupplierDeliveryNoteNumber, request.SupplierDeliveryNoteDate));
     }
 
     /// <summary>
@@ -61,9 +44,9 @@ public class PurchaseOrdersService : ServiceBase, IPurchaseOrders
     public GetPurchaseDeliveryNotePositionsFromPurchaseOrderResponse GetPurchaseDeliveryNotePositionsFromPurchaseOrder(GetPurchaseDeliveryNotePositionsFromPurchaseOrderRequest request)
     {
         GetPurchaseDeliveryNotePositionsFromPurchaseOrderResponse response = new GetPurchaseDeliveryNotePositionsFromPurchaseOrderResponse();
-        PurchaseOrderRow order = Find(request.PurchaseOrderNumber);
+        PurchaseOrderRow order = Data.FindPurchaseOrder(request.PurchaseOrderNumber);
         if (order == null)
-            return Fail(response, NotFound(request.PurchaseOrderNumber));
+            return Fail(response, ErpData.PurchaseOrderNotFound(request.PurchaseOrderNumber));
 
         List<PurchaseDeliveryNotePosition> positions = new List<PurchaseDeliveryNotePosition>();
         foreach (PurchaseOrderPositionRow row in Data.PurchaseOrderPositions.Where(p => p.PurchaseOrderNumber == order.PurchaseOrderNumber).OrderBy(p => p.RowNumber))
@@ -89,15 +72,15 @@ public class PurchaseOrdersService : ServiceBase, IPurchaseOrders
             return Fail(response, "No purchase orders given.");
         foreach (long number in request.PurchaseOrderNumbers)
         {
-            PurchaseOrderRow order = Find(number);
+            PurchaseOrderRow order = Data.FindPurchaseOrder(number);
             if (order == null)
-                return Fail(response, NotFound(number));
-            if (IsLocked(order, request))
-                return Fail(response, Locked(order));
+                return Fail(response, ErpData.PurchaseOrderNotFound(number));
+            if (ErpData.IsLockedByOther(order.LockedBy, Session(request).UserName))
+                return Fail(response, ErpData.PurchaseOrderLocked(order));
         }
 
         foreach (long number in request.PurchaseOrderNumbers)
-            Find(number).Finished = true;
+            Data.FindPurchaseOrder(number).Finished = true;
         return response;
     }
 
@@ -118,7 +101,7 @@ public class PurchaseOrdersService : ServiceBase, IPurchaseOrders
         }
         if (request.SupplierNumber != null)
         {
-            if (!Data.Suppliers.Any(s => s.SupplierNumber == request.SupplierNumber))
+            if (Data.FindSupplier(request.SupplierNumber) == null)
                 return Fail(response, "Supplier " + request.SupplierNumber + " not found.");
             orders = orders.Where(o => o.SupplierNumber == request.SupplierNumber);
         }
@@ -128,29 +111,9 @@ public class PurchaseOrdersService : ServiceBase, IPurchaseOrders
         response.PurchaseOrders = orders.OrderBy(o => o.PurchaseOrderNumber).Select(o =>
         {
             PurchaseOrder dto = Copy<PurchaseOrder>(o);
-            dto.Name1 = Data.Suppliers.FirstOrDefault(s => s.SupplierNumber == o.SupplierNumber)?.Name1;
+            dto.Name1 = Data.FindSupplier(o.SupplierNumber)?.Name1;
             return dto;
         }).ToList();
         return response;
-    }
-
-    private PurchaseOrderRow Find(long? number)
-    {
-        return Data.PurchaseOrders.FirstOrDefault(o => o.PurchaseOrderNumber == number);
-    }
-
-    private bool IsLocked(PurchaseOrderRow order, OBDALIA.Mobile.ConnectionModels.Models.ServiceRequest request)
-    {
-        return !string.IsNullOrEmpty(order.LockedBy) && !string.Equals(order.LockedBy, Session(request).UserName, StringComparison.OrdinalIgnoreCase);
-    }
-
-    private static string NotFound(long? number)
-    {
-        return "Purchase order " + number + " not found.";
-    }
-
-    private static string Locked(PurchaseOrderRow order)
-    {
-        return "Purchase order " + order.PurchaseOrderNumber + " is locked by user " + order.LockedBy + ".";
     }
 }
