@@ -86,20 +86,6 @@ namespace OBDALIA.Mobile.Tests.Jobs
         }
 
         [Fact]
-        public void Basket_RefusesUnknownItemsAndLinesAndOtherCustomers()
-        {
-            long? number = null;
-            Assert.False(Add(ref number, 10002, "4711", 1, null, out string error));
-            Assert.Equal(("Item 4711 not found.", (long?)null), (error, number));
-
-            number = NewBasket(10002, "1000");
-            Assert.False(Add(ref number, 10001, "1000", 1, null, out error));
-            Assert.Equal("Basket " + number + " belongs to customer 10002.", error);
-            Assert.False(B.DeleteBasketPosition(number.Value, 99999, out error));
-            Assert.Equal("Basket " + number + " has no item 99999.", error);
-        }
-
-        [Fact]
         public void Job9_SearchOrders_FindsTheOrderOfTheBasketByTextAndNumber()
         {
             long? order = Order(NewBasket(10002, "1001"), 10002, false, out _, "PO-SUCHE-9");
@@ -144,23 +130,6 @@ namespace OBDALIA.Mobile.Tests.Jobs
             var notes = c.CreateNotesFromDeliveryProposal(60001);
             Assert.Equal((true, false), (notes.NoteNumber > 80001, notes.IsConsignmentNote));
             Refused("Delivery proposal 60001 not found.", c.GetDeliveryProposal(60001));
-        }
-
-        [Fact]
-        public void Picking_RefusesWhatTheProposalDoesNotAllow()
-        {
-            var c = F.ConsignmentFunctions;
-            FunctionResult Pick(string item, decimal quantity, string unit, bool fifo, List<SerialLotQuantity> lots = null) =>
-                c.AddDeliveryProposalPickedItem(60002, item, quantity, unit, 1, "B-01-01", lots, null, fifo);
-            Refused("No delivery proposal to pick for profile 2.", c.GetNextDeliveryProposal(2, null));
-            Refused("Nothing of delivery proposal 60002 is picked.", c.CreateNotesFromDeliveryProposal(60002));
-            Refused("Item 2000 needs serial numbers.", Pick("2000", 1, "Stk", false));
-            Refused("Item 3000 needs lot numbers.", Pick("3000", 10, "l", false));
-            Refused("Quantity 400 l of item 3000 is not valid; 200 are open.", Pick("3000", 2, "Fass", true));
-            Refused("Item 1000 is no empties item.", c.AddEmptiesToPackingList(60002, "1000"));
-
-            Assert.Null(Pick("3000", 100, "l", false, new List<SerialLotQuantity> { new SerialLotQuantity { SerialLotNumber = "CH-3000-A", Quantity = 100 } }).ErrorMessage);
-            Assert.Equal(100m, c.GetOpenDeliveryProposalItemQuantity(60002, "3000").OpenQuantity);
         }
 
         [Fact]

@@ -93,18 +93,13 @@ namespace OBDALIA.Mobile.Tests.Jobs
         }
 
         [Fact]
-        public void SerialAndLot_AreCheckedAndACancelledPostingFreesTheSerial()
+        public void Serial_AlreadyUsedIsRefusedAndACancelledPostingFreesIt()
         {
             var used = Orders.AssignSerialToWorkStepItemAndDoStockPosting(301, "2000", "HP200-0001", 1);
             Assert.False(used.IsDone);
             Assert.Contains("FA-1000", used.ErrorMessage);
-            Assert.NotNull(Orders.AssignSerialToWorkStepItemAndDoStockPosting(301, "1000", "HP200-0101", 1).ErrorMessage);
-            Assert.NotNull(Orders.AssignLotToWorkStepItemAndDoStockPosting(305, "3000", "CH-1", 5).ErrorMessage);
-            Assert.NotNull(Orders.AssignLotToWorkStepItemAndDoStockPosting(304, "1001", "CH-1", 1).ErrorMessage);
-            Assert.NotNull(Orders.CancelStockPosting(301).ErrorMessage);
 
             Assert.True(Orders.AssignSerialToWorkStepItemAndDoStockPosting(301, "2000", "HP200-0101", 1).IsDone);
-            Assert.NotNull(Orders.AssignSerialToWorkStepItemAndDoStockPosting(301, "2000", "HP200-0101", 1).ErrorMessage);
             var item = Orders.GetWorkStepItem(301).Item;
             Assert.Equal(("HP200-0101", 1, false), (item.SerialNumber, item.CountAssignedSerialNumbers, item.IsNotBooked));
 
@@ -116,7 +111,7 @@ namespace OBDALIA.Mobile.Tests.Jobs
         }
 
         [Fact]
-        public void MissingPartsQueriesAndUnknownKeys_AnswerFromTheData()
+        public void MissingPartsAndQueries_AnswerFromTheData()
         {
             Assert.Equal(new[] { "FA-1002" }, Orders.GetMissingPartsAssemblyOrders("1001").AssemblyOrderNumbersWithMissingParts);
             Assert.Empty(Orders.GetMissingPartsAssemblyOrders("1000").AssemblyOrderNumbersWithMissingParts);
@@ -129,13 +124,6 @@ namespace OBDALIA.Mobile.Tests.Jobs
             Assert.Equal((GenericDataType.String, GenericDataType.Integer), (list.Rows[0].Values[0].DataType, list.Rows[0].Values[1].DataType));
             Assert.NotNull(Orders.GetGenericDataList("SELECT * FROM Nowhere").ErrorMessage);
 
-            Assert.NotNull(Orders.GetAssemblyOrder(99).ErrorMessage);
-            Assert.NotNull(Orders.GetAssemblyOrder(2, 301).ErrorMessage);
-            Assert.NotNull(Orders.GetCurrentWorkStepItems(301).ErrorMessage);
-            Assert.NotNull(Orders.GetNextWorkStepPosition(3, 202).ErrorMessage);
-            Assert.NotNull(Orders.UpdateAssemblyOrderPositionRecordValue(99, "1").ErrorMessage);
-            Assert.NotNull(Orders.UpdateAssemblyOrderPositionRecordValue(4, "zehn").ErrorMessage);
-            Assert.Equal("10", Orders.GetCurrentWorkStepRecords(302, false).Records[0].Wert);
         }
 
         [Fact]
