@@ -20,9 +20,7 @@ public partial class ErpData
     /// </summary>
     public DocumentPrintJobRow PrintDocument(string document, long documentNumber, string printerName, int? copies, string userName)
     {
-        PrinterRow printer = string.IsNullOrEmpty(printerName)
-            ? Printers.FirstOrDefault(p => p.IsDefault)
-            : Printers.FirstOrDefault(p => string.Equals(p.PrinterName, printerName, StringComparison.OrdinalIgnoreCase));
+        PrinterRow printer = FindPrinter(printerName);
         if (printer == null)
             return null;
 

@@ -5,6 +5,14 @@ namespace ErpService;
 public partial class ErpData
 {
     public List<PrinterRow> Printers { get; set; } = new List<PrinterRow>();
+
+    /// <summary>The printer of that name (without case), or the default one when none is named.</summary>
+    public PrinterRow FindPrinter(string printerName)
+    {
+        return string.IsNullOrEmpty(printerName)
+            ? Printers.FirstOrDefault(p => p.IsDefault)
+            : Printers.FirstOrDefault(p => string.Equals(p.PrinterName, printerName, StringComparison.OrdinalIgnoreCase));
+    }
     public List<PrintLayoutRow> PrintLayouts { get; set; } = new List<PrintLayoutRow>();
 
     /// <summary>

@@ -17,9 +17,7 @@ public class PrintService : ServiceBase, IPrint
         if (request.Items == null || request.Items.Count == 0)
             return Fail(response, "No labels to print.");
 
-        PrinterRow printer = string.IsNullOrEmpty(request.PrinterName)
-            ? Data.Printers.FirstOrDefault(p => p.IsDefault)
-            : Data.Printers.FirstOrDefault(p => string.Equals(p.PrinterName, request.PrinterName, StringComparison.OrdinalIgnoreCase));
+        PrinterRow printer = Data.FindPrinter(request.PrinterName);
         if (printer == null)
             return Fail(response, "Printer " + (request.PrinterName ?? "(default)") + " not found.");
 

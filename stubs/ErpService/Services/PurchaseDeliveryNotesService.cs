@@ -46,7 +46,7 @@ public class PurchaseDeliveryNotesService : ServiceBase, IPurchaseDeliveryNotes
                 PrintJobRow job = new PrintJobRow
                 {
                     JobNumber = ErpData.NextNumber(Data.PrintJobs.Select(j => j.JobNumber)),
-                    PrinterName = Data.Printers.FirstOrDefault(p => p.IsDefault)?.PrinterName,
+                    PrinterName = Data.FindPrinter(null)?.PrinterName,
                     PrintLayout = Data.PrintLayouts.FirstOrDefault(l => l.IsDefault)?.PrintLayout,
                     ItemNumber = row.ItemNumber,
                     StockNumber = row.StockNumber,

@@ -29,9 +29,7 @@ internal static class StockPrinting
     /// </summary>
     public static string Print(ErpData data, string userName, string document, string printerName, string printLayout, long? stockNumber, string stockLocationName)
     {
-        PrinterRow printer = string.IsNullOrEmpty(printerName)
-            ? data.Printers.FirstOrDefault(p => p.IsDefault)
-            : data.Printers.FirstOrDefault(p => string.Equals(p.PrinterName, printerName, StringComparison.OrdinalIgnoreCase));
+        PrinterRow printer = data.FindPrinter(printerName);
         if (printer == null)
             return "Printer " + (printerName ?? "(default)") + " not found.";
         StockPrintLayoutRow layout = data.StockPrintLayouts.FirstOrDefault(l => l.Document == document
