@@ -5,23 +5,14 @@ namespace OBDALIA.Mobile.ExtensionMethods
 {
     public static class HttpContextHelper
     {
-        /// <summary>
-        /// Static, so one value is shared by every request and thread; the last SetFunctions call
-        /// wins.
-        /// </summary>
-        private static ITCFunctions _functions;
-
-        /// <summary>
-        /// The context argument is ignored; it only makes this callable as an extension method.
-        /// </summary>
         public static void SetFunctions(this HttpContext _ctxt, ITCFunctions functions)
         {
-            _functions = functions;
+            _ctxt.Items["Functions"] = functions;
         }
 
         public static ITCFunctions Functions(this HttpContext _ctxt)
         {
-            return _functions;
+            return _ctxt.Items["Functions"] as ITCFunctions;
         }
 
         /// <summary>

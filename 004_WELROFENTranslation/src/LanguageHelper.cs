@@ -10,7 +10,7 @@ namespace WELROFEN.Translation
     {
         /// <summary>
         /// Matches case-insensitively on either the two-letter code or the file-name form; anything
-        /// unknown, including "ES", falls back to English. A null string throws on ToUpper.
+        /// unknown falls back to English. A null string throws on ToUpper.
         /// </summary>
         public static Language GetLanguage(this string s)
         {
@@ -49,7 +49,7 @@ namespace WELROFEN.Translation
                 // Chinese has no long alias, because its file-name form is "CN" itself.
                 case "CN":
                     return Language.Chinese;
-                // Spanish has no two-letter alias here, although GetIsoCode returns "es" for it.
+                case "ES":
                 case "SPANISCH":
                     return Language.Spanish;
                 default:

@@ -1,7 +1,7 @@
 namespace OBDALIA.Mobile.Data.Functions
 {
     /// <summary>
-    /// ErrorMessage is meaningful only when ResultType is not Ok.
+    /// ErrorMessage is meaningful only when ResultType is not Success.
     /// </summary>
     public class FunctionResult
     {

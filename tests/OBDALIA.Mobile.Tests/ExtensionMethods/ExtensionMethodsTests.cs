@@ -28,6 +28,18 @@ namespace OBDALIA.Mobile.Tests.ExtensionMethods
             Assert.Equal("dark", parameter.Theme);
             Assert.Equal("de-AT", parameter.SubLanguage);
             Assert.Equal("TEST", context.CurrentDatabase());
+
+            var first = new UserFunctions();
+            var other = new DefaultHttpContext();
+            context.SetFunctions(first);
+            other.SetFunctions(new UserFunctions());
+            Assert.Same(first, context.Functions());
+            Assert.NotSame(first, other.Functions());
+        }
+
+        private class UserFunctions : ITCFunctions
+        {
+            public ITCGlobalFunctions GlobalFunctions => null;
         }
 
         [Fact]

@@ -38,6 +38,7 @@ namespace OBDALIA.Mobile.Tests.Jobs
             Assert.Null(helper.GlobalFunctions().Localise(11938, english).Text);
             Assert.Equal("Item information", Cache.Current.Translate(global, 11913, "x", english));
             Assert.Equal("Single stock transfers", Cache.Current.Translate(global, 11938, "x", english));
+            Assert.Equal("Warenkorb", Cache.Current.Translate(global, 1, "Warenkorb", null));
 
             var plain = global.GetSelectList(SelectListType.PaymentCondition, false).SelectList;
             Assert.Equal(new[] { "30N", "10S2" }, plain.Select(i => i.Value));
@@ -52,6 +53,7 @@ namespace OBDALIA.Mobile.Tests.Jobs
             var settings = _fixture.Functions.SettingsFunctions;
 
             Assert.True(settings.InitDefaultSettings(new List<Setting> { new Setting { Key = "Mobile.PageSize", Value = "20" }, new Setting { Key = "Mobile.LabelPrinter", Value = "LABEL-02" } }));
+            Assert.False(settings.InitDefaultSettings(new List<Setting> { new Setting { Key = "", Value = "1" } }));
 
             var stored = settings.GetSettings().ToDictionary(s => s.Key, s => s.Value);
             Assert.Equal("20", stored["Mobile.PageSize"]);

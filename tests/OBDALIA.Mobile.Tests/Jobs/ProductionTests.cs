@@ -70,7 +70,8 @@ namespace OBDALIA.Mobile.Tests.Jobs
             Assert.True(Orders.CompleteWorkStep(205).WorkStepCompleted);
 
             Assert.True(Orders.AssignSerialToWorkStepItemAndDoStockPosting(201, "2000", "HP200-0002", 1).IsDone);
-            Assert.Equal("HP200-0002", Orders.GetCurrentWorkStepRecords(207, false).Seriennummer);
+            var step = Orders.GetCurrentWorkStepRecords(207, false);
+            Assert.Equal(("HP200-0002", 1L), (step.Seriennummer, step.NextEmptyPosition));
             Orders.UpdateAssemblyOrderPositionRecordValue(2, "200");
             Orders.UpdateAssemblyOrderPositionRecordValue(3, "dicht");
             Assert.True(((GenericFunctionResult<bool>)Orders.SetAssemblyOrderPositionComment(207, "Protokoll abgelegt")).ResultValue);

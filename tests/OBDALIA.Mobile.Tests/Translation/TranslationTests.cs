@@ -49,6 +49,7 @@ namespace OBDALIA.Mobile.Tests.Translation
             foreach (var language in new[] { Language.German, Language.English, Language.French, Language.Chinese, Language.Spanish, Language.Hungarian })
             {
                 Assert.Equal(language, language.GetNameXML().GetLanguage());
+                Assert.Equal(language, language.GetIsoCode().GetLanguage());
             }
             Assert.Throws<System.NotImplementedException>(() => Language.None.GetIsoCode());
         }

@@ -79,13 +79,12 @@ namespace OBDALIA.Mobile.Data.Connections.LCWebService
             }
 
             // When there is no success callback, or the call did not succeed, the transport
-            // outcome overwrites any Error set from the messages. A reachable service with error
-            // messages therefore still ends as Success if the HTTP call returned 200.
+            // outcome is taken, unless the messages already set Error, which is kept.
             if (response != null && response.Status == ResponseStatus.Success && successMethod != null)
             {
                 successMethod(response, result);
             }
-            else
+            else if (result.ResultType != FunctionResultType.Error)
             {
                 result.ResultType = functionResultType;
             }

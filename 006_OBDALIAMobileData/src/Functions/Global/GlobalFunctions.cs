@@ -36,8 +36,8 @@ public class GlobalFunctions : FunctionsBase, ITCGlobalFunctions
         var request = new LocaliseRequest
         {
             Code = code,
-            Area = parameter.Area,
-            View = parameter.Viewname,
+            Area = parameter?.Area,
+            View = parameter?.Viewname,
             LocaliseLanguage = parameter != null ? parameter.Language.GetIsoCode() : null,
             SubLanguage = parameter?.SubLanguage,
         };

@@ -157,11 +157,11 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                         {
                                                             // A record counts as empty when Wert is null. Among
                                                             // the empty records, the comparison keeps the one
-                                                            // with the highest Position. Example: positions 1
+                                                            // with the lowest Position. Example: positions 1
                                                             // (value set), 2 (null), 4 (null) give
-                                                            // NextEmptyPosition 4. If every record has a value,
+                                                            // NextEmptyPosition 2. If every record has a value,
                                                             // it stays null.
-                                                            if (record.Wert is null && (nextEmpty is null || record.Position > nextEmpty))
+                                                            if (record.Wert is null && (nextEmpty is null || record.Position < nextEmpty))
                                                             {
                                                                 nextEmpty = record.Position;
                                                             }
@@ -649,7 +649,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
             public string? Seriennummer { get; set; }
             public List<WorkStepRecord>? Records { get; set; }
             /// <summary>
-            /// Derived locally from the records, not sent by the service. This is the highest
+            /// Derived locally from the records, not sent by the service. This is the lowest
             /// Position whose Wert is null, or null when there is none.
             /// </summary>
             public long? NextEmptyPosition { get; set; }
