@@ -22,11 +22,6 @@ namespace Reinforced.Typings.Ast
   {
     public string Name { get; set; }
 
-    /// <summary>
-    /// The full name of the interface this one extends, or null.
-    /// </summary>
-    public string Extends { get; set; }
-
     public List<RtField> Fields { get; } = new List<RtField>();
   }
 

@@ -11,14 +11,14 @@ namespace Reinforced.Typings.Attributes
   {
     /// <summary>
     /// When true, the members of all base classes are written into the interface too; when false,
-    /// only the class's own members are, and a base class that is exported itself is extended.
+    /// only the class's own members are.
     /// </summary>
     public bool FlattenHierarchy { get; set; }
 
     /// <summary>
-    /// When true, public methods are written as method signatures; when false, they are left out.
+    /// Methods are not exported, whatever this is set to.
     /// </summary>
-    public bool AutoExportMethods { get; set; } = true;
+    public bool AutoExportMethods { get; set; }
   }
 
   /// <summary>

@@ -39,10 +39,6 @@ namespace Reinforced.Typings
     private static RtInterface BuildInterface(Type type, TsInterfaceAttribute attribute, List<Type> marked)
     {
       var node = new RtInterface { Name = InterfaceName(type) };
-      if (!attribute.FlattenHierarchy && type.BaseType != null && marked.Contains(type.BaseType))
-      {
-        node.Extends = FullName(type.BaseType);
-      }
 
       // The class itself, or with FlattenHierarchy the class and its bases up to object; base
       // members come first, and a member hidden by a derived one of the same name is written once.
@@ -66,23 +62,9 @@ namespace Reinforced.Typings
 
         foreach (var (member, name, memberType) in members)
         {
-          var typeName = member.GetCustomAttribute<TsPropertyAttribute>()?.Type ?? TypeName(memberType);
+          var typeName = member.GetCustomAttribute<TsPropertyAttribute>()?.Type ?? TypeName(memberType, marked);
           fields.RemoveAll(f => f.Identifier.IdentifierName == name);
           fields.Add(new RtField { Identifier = new RtIdentifier(name), Type = new RtSimpleTypeName(typeName) });
-        }
-
-        if (attribute.AutoExportMethods)
-        {
-          // A method becomes "Name(a: T, b: U): R", which TypeScript reads as a method signature.
-          foreach (var method in level.GetMethods(flags).Where(m => m.IsPublic && !m.IsSpecialName).OrderBy(m => m.MetadataToken))
-          {
-            var parameters = string.Join(", ", method.GetParameters().Select(p => $"{p.Name}: {TypeName(p.ParameterType)}"));
-            fields.Add(new RtField
-            {
-              Identifier = new RtIdentifier($"{method.Name}({parameters})"),
-              Type = new RtSimpleTypeName(TypeName(method.ReturnType))
-            });
-          }
         }
       }
 
@@ -92,10 +74,10 @@ namespace Reinforced.Typings
 
     /// <summary>
     /// The TypeScript type for a C# type: a nullable value type gives the type of its value,
-    /// collections give arrays, dictionaries index signatures, and other classes, structs and
-    /// enums their full name.
+    /// collections give arrays, dictionaries index signatures, enums number, exported classes their
+    /// full name and all other types any.
     /// </summary>
-    private static string TypeName(Type type)
+    private static string TypeName(Type type, List<Type> marked)
     {
       type = Nullable.GetUnderlyingType(type) ?? type;
 
@@ -104,22 +86,22 @@ namespace Reinforced.Typings
       if (type == typeof(bool)) return "boolean";
       if (type == typeof(string) || type == typeof(char) || type == typeof(Guid) || type == typeof(TimeSpan)) return "string";
       if (type == typeof(DateTime) || type == typeof(DateTimeOffset)) return "Date";
-      if (type.IsPrimitive || type == typeof(decimal)) return "number";
-      if (type.IsArray) return TypeName(type.GetElementType()) + "[]";
+      if (type.IsPrimitive || type == typeof(decimal) || type.IsEnum) return "number";
+      if (type.IsArray) return TypeName(type.GetElementType(), marked) + "[]";
 
       var dictionary = GenericInterface(type, typeof(IDictionary<,>));
       if (dictionary != null)
       {
         var args = dictionary.GetGenericArguments();
-        return $"{{ [key: {TypeName(args[0])}]: {TypeName(args[1])} }}";
+        return $"{{ [key: {TypeName(args[0], marked)}]: {TypeName(args[1], marked)} }}";
       }
 
       var enumerable = GenericInterface(type, typeof(IEnumerable<>));
-      if (enumerable != null) return TypeName(enumerable.GetGenericArguments()[0]) + "[]";
+      if (enumerable != null) return TypeName(enumerable.GetGenericArguments()[0], marked) + "[]";
       if (typeof(IEnumerable).IsAssignableFrom(type)) return "any[]";
       if (type.IsGenericType || type.IsGenericParameter) return "any";
 
-      return FullName(type);
+      return marked.Contains(type) ? FullName(type) : "any";
     }
 
     private static Type GenericInterface(Type type, Type definition)

@@ -15,10 +15,7 @@ namespace Reinforced.Typings.Visitors.TypeScript
     public TypeScriptExportVisitor(TextWriter writer, ExportContext exportContext)
     {
       this.writer = writer;
-      Context = exportContext;
     }
-
-    public ExportContext Context { get; }
 
     public virtual void Visit(RtNamespace node)
     {
@@ -32,8 +29,7 @@ namespace Reinforced.Typings.Visitors.TypeScript
 
     public virtual void Visit(RtInterface node)
     {
-      var extends = node.Extends == null ? "" : $" extends {node.Extends}";
-      WriteLine($"\texport interface {node.Name}{extends} {{");
+      WriteLine($"\texport interface {node.Name} {{");
       foreach (var field in node.Fields)
       {
         Visit(field);

@@ -27,14 +27,6 @@ namespace OBDALIA.Mobile.Auxiliary.Converter
             }
 
             Type type = Nullable.GetUnderlyingType(targetType) ?? targetType;
-            if (type.IsEnum)
-            {
-                return source is string text ? Enum.Parse(type, text) : Enum.ToObject(type, source);
-            }
-            if (source is IConvertible && typeof(IConvertible).IsAssignableFrom(type))
-            {
-                return System.Convert.ChangeType(source, type);
-            }
             if (source is IEnumerable items && type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
             {
                 IList list = (IList)Activator.CreateInstance(type);

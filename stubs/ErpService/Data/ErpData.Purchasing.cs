@@ -16,6 +16,12 @@ public partial class ErpData
         return PurchaseOrders.FirstOrDefault(o => o.PurchaseOrderNumber == purchaseOrderNumber);
     }
 
+    /// <summary>What the purchase delivery notes hold of the purchase order position so far, in the item's base unit.</summary>
+    public decimal ReceivedQuantity(long beposinx)
+    {
+        return PurchaseDeliveryNoteItems.Where(i => i.Beposinx == beposinx).Sum(i => i.Quantity * UnitFactor(FindItem(i.ItemNumber), i.QuantityUnit).Value);
+    }
+
     public PurchaseDeliveryNoteRow FindPurchaseDeliveryNote(long? purchaseDeliveryNoteNumber)
     {
         return PurchaseDeliveryNotes.FirstOrDefault(n => n.PurchaseDeliveryNoteNumber == purchaseDeliveryNoteNumber);

@@ -7,7 +7,11 @@ namespace ErpService.Services;
 
 public class AvailabilityService : ServiceBase, IAvailability
 {
-    /// <summary>One entry per stock and location that holds the item, with its serial/lot numbers.</summary>
+    /// <summary>
+    /// One entry per stock and location that holds the item, with its serial/lot numbers, and the
+    /// stock's open quantities in the item's base unit: ordered less received on the positions of
+    /// open purchase orders, and the lines of customer orders that no delivery note delivers yet.
+    /// </summary>
     public GetItemStockQuantitiesResponse GetItemStockQuantities(GetItemStockQuantitiesRequest request)
     {
         GetItemStockQuantitiesResponse response = new GetItemStockQuantitiesResponse();
@@ -24,6 +28,10 @@ public class AvailabilityService : ServiceBase, IAvailability
                 string defaultLocation = Data.StockLocations.FirstOrDefault(l => l.StockNumber == g.Key.StockNumber && l.DefaultItemNumber == item.ItemNumber)?.StockLocationName;
                 string serialLots = string.Join(", ", g.Where(q => q.SerialLotNumber != null).Select(q => q.SerialLotNumber));
                 decimal quantity = g.Sum(q => q.Quantity);
+                decimal openPurchase = Data.PurchaseOrderPositions.Where(p => p.ItemNumber == item.ItemNumber && Data.PurchaseOrders.Any(o => o.PurchaseOrderNumber == p.PurchaseOrderNumber && !o.Finished && o.StockNumber == g.Key.StockNumber))
+                    .Sum(p => Math.Max(0, p.Quantity * Data.UnitFactor(item, p.QuantityUnit).Value - Data.ReceivedQuantity(p.Inx)));
+                decimal openOrder = Data.OrderItems.Where(i => i.ItemNumber == item.ItemNumber && i.StockNumber == g.Key.StockNumber && !Data.DeliveryNotes.Any(n => n.OrderNumber == i.OrderNumber))
+                    .Sum(i => i.Quantity * Data.UnitFactor(item, i.QuantityUnit).Value);
                 return new ItemStockQuantity
                 {
                     ItemNumber = item.ItemNumber,
@@ -33,6 +41,8 @@ public class AvailabilityService : ServiceBase, IAvailability
                     IsDefaultStockLocation = defaultLocation == g.Key.StockLocationName,
                     StockQuantity = quantity,
                     AvailableQuantity = location.Has(StockLocationProperty.IsLocked) ? 0 : quantity,
+                    OpenPurchaseQuantity = openPurchase,
+                    OpenOrderQuantity = openOrder,
                     IsItemClean = location.Has(StockLocationProperty.IsItemClean),
                     IsLocationLocked = location.Has(StockLocationProperty.IsLocked),
                     IsFifoLocation = location.Has(StockLocationProperty.IsFifoLocation),

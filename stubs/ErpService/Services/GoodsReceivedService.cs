@@ -73,7 +73,7 @@ public class GoodsReceivedService : ServiceBase, IGoodsReceived
             SearchCode = supplier?.SearchKey,
             IsFinished = order.Finished,
             CountOpenPositions = Data.PurchaseOrderPositions.Count(p => p.PurchaseOrderNumber == order.PurchaseOrderNumber
-                && Data.PurchaseDeliveryNoteItems.Where(i => i.Beposinx == p.Inx).Sum(i => i.Quantity) < p.Quantity)
+                && Data.ReceivedQuantity(p.Inx) < p.Quantity)
         };
         return response;
     }

@@ -39,7 +39,7 @@ public class PurchaseOrdersService : ServiceBase, IPurchaseOrders
 
     /// <summary>
     /// The order's positions, each with the quantity that purchase delivery notes hold of it so far
-    /// (PurchaseDeliveryNotePosQuantity).
+    /// (PurchaseDeliveryNotePosQuantity, in the item's base unit).
     /// </summary>
     public GetPurchaseDeliveryNotePositionsFromPurchaseOrderResponse GetPurchaseDeliveryNotePositionsFromPurchaseOrder(GetPurchaseDeliveryNotePositionsFromPurchaseOrderRequest request)
     {
@@ -57,7 +57,7 @@ public class PurchaseOrdersService : ServiceBase, IPurchaseOrders
             position.ItemDescription = item?.ItemName;
             position.IsSerialMandatory = item?.IsSerialMandatory;
             position.IsLotMandatory = item?.IsLotMandatory;
-            position.PurchaseDeliveryNotePosQuantity = Data.PurchaseDeliveryNoteItems.Where(i => i.Beposinx == row.Inx).Sum(i => i.Quantity);
+            position.PurchaseDeliveryNotePosQuantity = Data.ReceivedQuantity(row.Inx);
             positions.Add(position);
         }
         response.PurchaseDeliveryNotePositionData = new PurchaseDeliveryNotePositionData { PurchaseDeliveryNotePositions = positions, Dimensions = new List<Measurement>() };

@@ -174,7 +174,7 @@ namespace OBDALIA.Mobile.Tests.Jobs
             var added = d.AddNewPurchaseDeliveryNoteItem(48001, Lines(new PurchaseDeliveryNoteItem { ItemNumber = "3000", StockNumber = 1, Quantity = 50, PrintItemLabelCount = 2 }));
             Assert.Equal(2, _fixture.Erp.Data.PrintJobs.Single(j => j.JobNumber == added.LabelTanInx).CountLabels);
 
-            var change = Lines(new PurchaseDeliveryNoteItem { Weposinx = 1, ItemNumber = "1000", Quantity = 1200 }, new PurchaseDeliveryNoteItem { Beposinx = 2, Quantity = 500 });
+            var change = Lines(new PurchaseDeliveryNoteItem { Weposinx = 1, ItemNumber = "1000", Quantity = 12, QuantityUnit = "KRT" }, new PurchaseDeliveryNoteItem { Beposinx = 2, Quantity = 500 });
             Assert.True(d.AddOrUpdatePurchaseDeliveryNoteItem(48001, change).AddOrUpdateSuccess);
             Assert.Equal(new decimal?[] { 1200, 500 }, Positions(40001).Select(x => x.PurchaseDeliveryNotePosQuantity));
             Refused("Purchase order 40001 has no position 4.", d.AddOrUpdatePurchaseDeliveryNoteItem(48001, Lines(new PurchaseDeliveryNoteItem { Beposinx = 4, Quantity = 1 })));

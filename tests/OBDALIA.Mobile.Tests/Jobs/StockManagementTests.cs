@@ -77,7 +77,7 @@ namespace OBDALIA.Mobile.Tests.Jobs
             var availability = _fixture.Functions.StockAvailabilityFunctions;
 
             var quantities = availability.GetItemStockQuantities("1000").ItemStockQuantities;
-            Assert.Equal(new[] { (1L, "A-01-01", 500m, true), (2L, "V-01", 40m, false) }, quantities.Select(q => (q.StockNumber, q.StockLocationName, q.StockQuantity, q.IsDefaultStockLocation)));
+            Assert.Equal(new[] { (1L, "A-01-01", 500m, true, 4000m, 40m), (2L, "V-01", 40m, false, 0m, 0m) }, quantities.Select(q => (q.StockNumber, q.StockLocationName, q.StockQuantity, q.IsDefaultStockLocation, q.OpenPurchaseQuantity, q.OpenOrderQuantity)));
             Assert.NotEmpty(availability.GetItemStockQuantities("4711").ErrorMessage);
 
             Assert.True(availability.ExistsSerialNumber("HP200-0011", "2000", 1, "B-01-01").IsAvailable);

@@ -22,10 +22,19 @@ namespace OBDALIA.Mobile.Tests.Settings
             SettingsAccess.FilePath = _shippedFile;
 
             var standard = new DatabaseSettings(null).ConnectionLCWebServiceSettings;
-            var lager = new DatabaseSettings("LAGER").ConnectionLCWebServiceSettings;
-
             Assert.Equal(("http://127.0.0.1:5080", "DEMO", false), (standard.Service.Host, standard.Database, standard.Service.ForceUnlicensed));
-            Assert.Equal(("http://127.0.0.1:5080", "LAGER", true), (lager.Service.Host, lager.Database, lager.Service.ForceUnlicensed));
+
+            SettingsAccess.FilePath = Path.GetTempFileName();
+            File.WriteAllText(SettingsAccess.FilePath, "{ \"Default\": { \"ConnectionLCWebService\": { \"Host\": \"http://127.0.0.1:5080\" } }, \"LAGER\": { \"ConnectionLCWebService\": { \"Database\": \"LAGER\", \"ForceUnlicensed\": true } } }");
+            try
+            {
+                var lager = new DatabaseSettings("LAGER").ConnectionLCWebServiceSettings;
+                Assert.Equal(("http://127.0.0.1:5080", "LAGER", true), (lager.Service.Host, lager.Database, lager.Service.ForceUnlicensed));
+            }
+            finally
+            {
+                File.Delete(SettingsAccess.FilePath);
+            }
         }
 
         [Fact]

@@ -37,6 +37,8 @@ namespace OBDALIA.Mobile.Tests.ViewModels
                 "\t\tShowCloseButton: boolean;",
                 "\t}"), ts);
             Assert.Contains("\t\tBookingDate: string | null;", ts);
+            Assert.Contains("\t\tMainType: number;", ts);
+            Assert.Contains("\t\tCurrentItem: any;", ts);
             Assert.Contains("\t\t// IGNORE: System.Collections.IList.IsFixedSize", ts);
             Assert.DoesNotContain("IsFixedSize:", ts);
         }
