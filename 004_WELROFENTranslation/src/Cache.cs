@@ -25,11 +25,11 @@ namespace WELROFEN.Translation
         {
             get
             {
-                // Lazy creation without locking; two threads reading first at the same time can
-                // each create an instance.
+                // Lazy creation; CompareExchange keeps only the first instance, so two threads
+                // reading first at the same time get the same cache.
                 if (_Cache == null)
                 {
-                    _Cache = new Cache();
+                    System.Threading.Interlocked.CompareExchange(ref _Cache, new Cache(), null);
                 }
                 return _Cache;
             }
@@ -50,12 +50,16 @@ namespace WELROFEN.Translation
         {
             // A null default becomes a visible marker, so callers always get some text back.
             defaultText = defaultText ?? string.Format("<OHNE_ÜBERSETZUNG: {0}>", code);
-            // An empty cache loads English and German from disk on first use; a missing file
-            // throws from here.
-            if (Languages.Count == 0)
+            // An empty cache loads English and German from disk on first use, one thread at a
+            // time, so parallel first calls neither write at once nor see only English; a missing
+            // file throws from here.
+            lock (Languages)
             {
-                Add(Language.English);
-                Add(Language.German);
+                if (Languages.Count == 0)
+                {
+                    Add(Language.English);
+                    Add(Language.German);
+                }
             }
             string retVal;
             bool translated = false;

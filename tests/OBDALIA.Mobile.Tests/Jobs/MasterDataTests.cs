@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using OBDALIA.Mobile.ConnectionModels.Models.Areas.Administration.Settings;
@@ -45,6 +47,8 @@ namespace OBDALIA.Mobile.Tests.Jobs
             var withEmpty = helper.GlobalFunctions().GetSelectList(SelectListType.PaymentCondition, true).SelectList.Cast<SelectListItem>().ToList();
             Assert.Equal(("", null, "30 Tage netto"), (withEmpty[0].Text, withEmpty[0].Value, withEmpty[1].Text));
             Assert.Null(global.GetSelectList(SelectListType.Undefined, true).SelectList);
+            // A SOAP host's XML data contract serializer writes the request too.
+            new DataContractSerializer(typeof(GetSelectListRequest)).WriteObject(Stream.Null, new GetSelectListRequest { Type = SelectListType.PaymentCondition });
         }
 
         [Fact]

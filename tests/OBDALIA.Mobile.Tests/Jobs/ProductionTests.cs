@@ -1,4 +1,6 @@
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using OBDALIA.Mobile.ConnectionModels.Models.Areas.Production.AssemblyOrders;
 using OBDALIA.Mobile.ConnectionModels.Models.Areas.Workflow.QueueMde;
 using OBDALIA.Mobile.Data.Functions;
@@ -123,6 +125,8 @@ namespace OBDALIA.Mobile.Tests.Jobs
             Assert.Equal(new[] { "Nummer", "Schritte" }, list.Columns);
             Assert.Equal(new[] { "FA-1000:1", "FA-1001:3", "FA-1002:2" }, list.Rows.Select(r => r.Values[0].Value + ":" + r.Values[1].Value));
             Assert.Equal((GenericDataType.String, GenericDataType.Integer), (list.Rows[0].Values[0].DataType, list.Rows[0].Values[1].DataType));
+            // A SOAP host's XML data contract serializer writes the type too.
+            new DataContractSerializer(typeof(GenericDataType)).WriteObject(Stream.Null, list.Rows[0].Values[1].DataType);
             Assert.NotNull(Orders.GetGenericDataList("SELECT * FROM Nowhere").ErrorMessage);
 
         }

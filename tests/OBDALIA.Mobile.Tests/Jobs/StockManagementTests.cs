@@ -2,11 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ErpService;
+using OBDALIA.Mobile.Auxiliary.UserAuthorization;
 using OBDALIA.Mobile.ConnectionModels.Models.Areas.MasterData.Items;
 using OBDALIA.Mobile.ConnectionModels.Models.Areas.StockManagement.Inventory;
 using OBDALIA.Mobile.ConnectionModels.Models.Areas.StockManagement.StockInformation;
 using OBDALIA.Mobile.ConnectionModels.Models.Areas.StockManagement.StockLocations;
 using OBDALIA.Mobile.ConnectionModels.Models.Areas.StockManagement.StockTransfer;
+using OBDALIA.Mobile.Data.Functions;
 using Xunit;
 
 namespace OBDALIA.Mobile.Tests.Jobs
@@ -138,7 +140,14 @@ namespace OBDALIA.Mobile.Tests.Jobs
             // The stand-in knows both now (another cache key asks it), the cached answers stay.
             Assert.True(locations.ExistsStockLocation("Q-01", 301, null).IsStockAvailable);
             Assert.False(locations.ExistsStock(3).IsAvailable);
-            Assert.False(locations.ExistsStockLocation("Q-01", 301, 3).IsStockLocationAvailable);
+            Assert.False(locations.ExistsStockLocation("Q-01", null, 3).IsStockLocationAvailable);
+
+            // Lookups by the location number alone keep their own entries.
+            Assert.Equal(("A-01-01", "A-01-02"), (locations.ExistsStockLocation(null, 101, 1).StockLocationName, locations.ExistsStockLocation(null, 102, 1).StockLocationName));
+            // A refused call (no valid session) is not kept for the next caller.
+            var refused = new Functions(new ConnectionState("MUELLER", "DEMO", null, "no session", "de")).StockLocationFunctions;
+            Assert.Equal(FunctionResultType.Error, refused.ExistsStock(2).ResultType);
+            Assert.True(locations.ExistsStock(2).IsAvailable);
         }
 
         [Fact]

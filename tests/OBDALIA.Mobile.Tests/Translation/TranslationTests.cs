@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using OBDALIA.Mobile.Interfaces;
 using WELROFEN.Translation;
 using Xunit;
@@ -14,6 +15,15 @@ namespace OBDALIA.Mobile.Tests.Translation
         {
             Assert.Equal("Warenkorb", Cache.Current.Translate(null, 114, "x", In(Language.German)));
             Assert.Equal("Basket", Cache.Current.Translate(null, 114, "x", In(Language.English)));
+
+            // Parallel first calls on an empty cache all get the loaded text.
+            var texts = new string[64];
+            for (var round = 0; round < 10; round++)
+            {
+                Cache.Current.Clear();
+                Parallel.For(0, texts.Length, new ParallelOptions { MaxDegreeOfParallelism = 16 }, i => texts[i] = Cache.Current.Translate(null, 114, "x", In(Language.German)));
+                Assert.All(texts, text => Assert.Equal("Warenkorb", text));
+            }
         }
 
         [Fact]

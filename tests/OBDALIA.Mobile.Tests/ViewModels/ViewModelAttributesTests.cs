@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Mvc.ModelBinding;
+using Microsoft.AspNetCore.Mvc.ModelBinding.Validation;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.AspNetCore.Mvc.ViewFeatures;
 using Microsoft.Extensions.DependencyInjection;
@@ -67,7 +69,7 @@ namespace OBDALIA.Mobile.Tests.ViewModels
         }
 
         [Fact]
-        public void AssignDisplayNameData_HandsGlobalFunctionsAndLocalisationToTheAttributes()
+        public async Task AssignDisplayNameData_HandsGlobalFunctionsAndLocalisationToTheAttributes()
         {
             var mvc = Mvc();
             var viewData = new ViewDataDictionary(mvc.GetRequiredService<IModelMetadataProvider>(), new ModelStateDictionary())
@@ -77,6 +79,8 @@ namespace OBDALIA.Mobile.Tests.ViewModels
             var parameter = new LocalisationParameter { Area = "Stock", Viewname = "Scan", Theme = "dark", SubLanguage = "at" };
 
             viewData.Model.AssignDisplayNameData(new GlobalFunctionsFake(), viewData, parameter);
+            // Another request renders the same model meanwhile; it keeps its own values.
+            await Task.Run(() => viewData.Model.AssignDisplayNameData(new GlobalFunctionsFake(), viewData, new LocalisationParameter { Area = "Other" }));
 
             Assert.Equal($"9 {Language.German} Stock/Scan/dark/at", InGerman(() => viewData.ModelMetadata.GetDisplayName()));
         }
@@ -107,6 +111,14 @@ namespace OBDALIA.Mobile.Tests.ViewModels
             Assert.Equal(("a", "b", "c"), (present["data-gs1"], present["data-britetor"], present["data-val-stockvalidation-type"]));
             Assert.Equal("StockNumber", present["data-val-stockvalidation-dependentproperty"]);
             Assert.Equal("Source_StockNumber", nested["data-val-stockvalidation-dependentproperty"]);
+
+            // Two dependent properties reach the page together.
+            var mvc = Mvc();
+            var provider = mvc.GetRequiredService<IModelMetadataProvider>();
+            var two = new Dictionary<string, string>();
+            new StockValidationLocaleAttribute(StockValidationLocaleAttribute.StockValidationType.StockNumber, "StockLocationName", "StockName")
+                .AddValidation(new ClientModelValidationContext(new ViewContext { ViewData = new ViewDataDictionary(provider, new ModelStateDictionary()) }, Property<SelectStockModel>(mvc, nameof(SelectStockModel.StockNumber)).Metadata, provider, two));
+            Assert.Equal("StockLocationName,StockName", two["data-val-stockvalidation-dependentproperty"]);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using OBDALIA.Mobile.ViewModels.Models.Global;
 using Xunit;
@@ -25,6 +26,12 @@ namespace OBDALIA.Mobile.Tests.ViewModels
             other.ListItems.Add("lost");
             other.ListItems = null;
             Assert.Equal((false, 0), (other.NeedsData, other.ItemCount));
+
+            // Parallel requests each get their own id and keep their own list.
+            var parallel = new PagedModel<string>[200000];
+            Parallel.For(0, parallel.Length, i => parallel[i] = new PagedModel<string>(new List<string> { i.ToString() }));
+            Assert.Equal(parallel.Length, parallel.Select(p => p.PagingId).Distinct().Count());
+            Assert.Equal(Enumerable.Range(0, parallel.Length).Select(i => i.ToString()), parallel.Select(p => p.ListItems.Single()));
         }
 
         [Fact]
@@ -71,7 +78,7 @@ namespace OBDALIA.Mobile.Tests.ViewModels
         }
 
         [Fact]
-        public void ButtonModel_CountsIds_CopiesWithoutAttributesAndClasses_AndKeepsBtn()
+        public void ButtonModel_CountsIds_CopiesAttributesAndClasses_AndKeepsBtn()
         {
             var button = new ButtonModel { Href = "/home", MainType = ButtonMainType.Danger, TranslateCode = 7, Classes = new List<string> { "wide" } };
             button.Attributes.Add("data-x", "1");
@@ -82,8 +89,8 @@ namespace OBDALIA.Mobile.Tests.ViewModels
 
             Assert.Equal("btn-" + (long.Parse(button.Id.Substring(4)) + 1), next.Id);
             Assert.Equal((button.Id, "/home", ButtonMainType.Danger, 7L), (copy.Id, copy.Href, copy.MainType, copy.TranslateCode));
-            Assert.Empty(copy.Attributes.Keys);
-            Assert.Equal(new[] { "btn" }, copy.Classes);
+            Assert.Equal(new[] { "1" }, copy.Attributes.Values);
+            Assert.Equal(new[] { "wide", "btn" }, copy.Classes);
             Assert.Equal(new[] { "wide", "btn" }, button.Classes);
             Assert.Equal(new[] { "btn", "x" }, withBtn);
         }

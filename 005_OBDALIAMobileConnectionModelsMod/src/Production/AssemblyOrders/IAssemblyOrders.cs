@@ -36,10 +36,15 @@ namespace OBDALIA.Mobile.ConnectionModels.Models.Areas.Production.AssemblyOrders
 	[DataContract]
 	public enum GenericDataType
 	{
+		[EnumMember]
 		Date,
+		[EnumMember]
 		Double,
+		[EnumMember]
 		Guid,
+		[EnumMember]
 		Integer,
+		[EnumMember]
 		String,
 	}
 

@@ -50,7 +50,7 @@ namespace OBDALIA.Mobile.Data.Connections.LCWebService
             // For example, a return type Sales.OrderResponse in namespace
             // OBDALIA.Mobile.ConnectionModels.Models.Sales gives "/TC.Mobile/Sales.svc/Order". The
             // worker itself is never invoked; only its signature is read.
-            string subServiceEndpoint = "/TC.Mobile/" + serviceMethod?.Method?.ReturnType?.Namespace?.Replace("OBDALIA.Mobile.ConnectionModels.Models.", "").Replace("Areas.", ".").Replace(".", "/") + ".svc/" + serviceMethod?.Method?.ReturnType?.Name?.Replace("Response", "");
+            string subServiceEndpoint = "/TC.Mobile/" + serviceMethod?.Method?.ReturnType?.Namespace?.Replace("OBDALIA.Mobile.ConnectionModels.Models.", "").Replace("Areas.", "").Replace(".", "/") + ".svc/" + serviceMethod?.Method?.ReturnType?.Name?.Replace("Response", "");
             TRequest request = prepareRequestMethod();
 
             // Connection, language and sender are stamped after the caller builds the request, so

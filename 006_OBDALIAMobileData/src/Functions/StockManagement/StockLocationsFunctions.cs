@@ -63,19 +63,20 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
                 }
             );
 
-            // The result is stored after the call, so later lookups for the same stock number and
-            // database skip the service.
-            _ExistsStockCache.Add(ConnectionState.Database, stockNumber.ToString(), result);
+            // A successful result is stored after the call, so later lookups for the same stock
+            // number and database skip the service; a failed call is asked again next time.
+            if (result.ResultType == FunctionResultType.Success)
+                _ExistsStockCache.Add(ConnectionState.Database, stockNumber.ToString(), result);
 
             return result;
         }
 
         public ExistsStockLocationResult ExistsStockLocation(string stockLocationName, long? stockLocationNumber, long? stockNumber = null)
         {
-            // The key joins stockNumber and stockLocationName with '|'. For example, 12 and "A-01"
-            // give "12|A-01", and a null stockNumber gives "|A-01". stockLocationNumber is not
-            // part of the key, so calls that differ only in that number share one entry.
-            ExistsStockLocationResult result = _ExistsStockLocationCache.Get(ConnectionState.Database, $"{stockNumber}|{stockLocationName}");
+            // The key joins stockNumber, stockLocationName and stockLocationNumber with '|'. For
+            // example, 12, "A-01" and no number give "12|A-01|", and a null stockNumber gives
+            // "|A-01|", so calls that differ only in the location number keep their own entries.
+            ExistsStockLocationResult result = _ExistsStockLocationCache.Get(ConnectionState.Database, $"{stockNumber}|{stockLocationName}|{stockLocationNumber}");
 
             if (result != null)
                 return result;
@@ -108,8 +109,9 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
             );
 
             // This must build the same key as the lookup above, or stored entries would never be
-            // found.
-            _ExistsStockLocationCache.Add(ConnectionState.Database, $"{stockNumber}|{stockLocationName}", result);
+            // found. Only a successful result is stored.
+            if (result.ResultType == FunctionResultType.Success)
+                _ExistsStockLocationCache.Add(ConnectionState.Database, $"{stockNumber}|{stockLocationName}|{stockLocationNumber}", result);
 
             return result;
         }

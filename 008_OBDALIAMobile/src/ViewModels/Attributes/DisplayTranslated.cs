@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
+using System.Threading;
 using OBDALIA.Mobile.Auxiliary.Helper;
 using OBDALIA.Mobile.Interfaces;
 using Microsoft.AspNetCore.Mvc.ModelBinding.Metadata;
@@ -19,8 +20,8 @@ namespace OBDALIA.Mobile.ViewModels.Attributes
                 {
                     if (a is DisplayTranslatedAttribute d)
                     {
-                        // Attribute instances are shared through the metadata, so these values are
-                        // overwritten on each call and are not isolated per request.
+                        // Attribute instances are shared through the metadata; the attribute keeps
+                        // these values per request (per async flow), so parallel requests keep their own.
                         d.GlobalFunctions = gf;
                         d.TranslateToPlain = translateToPlain;
                         d.Theme = parameter.Theme;
@@ -53,22 +54,28 @@ namespace OBDALIA.Mobile.ViewModels.Attributes
         /// <summary>
         /// Wenn sprachabhängige Anzeigenamen für Modelle benötigt werden, muss im Constructor des Views der ViewModelTranslator aufgerufen werden.
         /// </summary>
-        public ITCGlobalFunctions GlobalFunctions { get; set; }
+        public ITCGlobalFunctions GlobalFunctions { get => _globalFunctions.Value; set => _globalFunctions.Value = value; }
 
         public long TranslateCode;
         public string DefaultText;
-        public bool TranslateToPlain;
+        public bool TranslateToPlain { get => _translateToPlain.Value ?? _defaultTranslateToPlain; set => _translateToPlain.Value = value; }
 
-        public string Theme;
-        public string View;
-        public string Area;
-        public string SubLanguage;
+        public string Theme { get => _theme.Value; set => _theme.Value = value; }
+        public string View { get => _view.Value; set => _view.Value = value; }
+        public string Area { get => _area.Value; set => _area.Value = value; }
+        public string SubLanguage { get => _subLanguage.Value; set => _subLanguage.Value = value; }
+
+        // Die Instanz wird über die Metadaten von allen Anfragen geteilt, daher liegen die Werte einer Anfrage in AsyncLocals.
+        private readonly AsyncLocal<ITCGlobalFunctions> _globalFunctions = new AsyncLocal<ITCGlobalFunctions>();
+        private readonly AsyncLocal<bool?> _translateToPlain = new AsyncLocal<bool?>();
+        private readonly bool _defaultTranslateToPlain;
+        private readonly AsyncLocal<string> _theme = new AsyncLocal<string>(), _view = new AsyncLocal<string>(), _area = new AsyncLocal<string>(), _subLanguage = new AsyncLocal<string>();
 
         public DisplayTranslatedAttribute(long code, string defaultText = "", bool translateToPlain = false)
         {
             this.DefaultText = defaultText;
             this.TranslateCode = code;
-            this.TranslateToPlain = translateToPlain;
+            this._defaultTranslateToPlain = translateToPlain;
         }
 
         /// <summary>

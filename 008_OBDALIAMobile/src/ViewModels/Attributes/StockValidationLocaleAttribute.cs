@@ -115,11 +115,10 @@ namespace OBDALIA.Mobile.ViewModels.Attributes
             MergeAttribute(context.Attributes, "data-val-stockvalidation-type", this.ValidationType.ToString());
             MergeAttribute(context.Attributes, "data-val-stockvalidation-bookingdirection", this.BookingDirection.ToString());
 
-            // Every field uses the same key, and the first-wins merge drops all after the first,
-            // so at most one dependent property reaches the page.
-            foreach (var field in dependentFields)
+            // All dependent fields share the one key, joined by commas, so every one reaches the page.
+            if (dependentFields.Count > 0)
             {
-                MergeAttribute(context.Attributes, "data-val-stockvalidation-dependentproperty", field);
+                MergeAttribute(context.Attributes, "data-val-stockvalidation-dependentproperty", string.Join(",", dependentFields));
             }
         }
 

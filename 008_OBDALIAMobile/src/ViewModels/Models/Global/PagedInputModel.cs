@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading;
 
 namespace OBDALIA.Mobile.ViewModels.Models.Global
 {
@@ -30,8 +31,8 @@ namespace OBDALIA.Mobile.ViewModels.Models.Global
         public string ViewName { get; set; }
 
         /// <summary>
-        /// Static and unsynchronised, this counter is shared across all requests; the first id
-        /// handed out is 2.
+        /// Static and shared across all requests, and counted up atomically, so parallel requests
+        /// never get the same id; the first id handed out is 2.
         /// </summary>
         private static int LastPagingId = 1;
 
@@ -45,7 +46,7 @@ namespace OBDALIA.Mobile.ViewModels.Models.Global
             // or assigned id overrides it afterwards.
             if (PagingId == 0)
             {
-                PagingId = ++LastPagingId;
+                PagingId = Interlocked.Increment(ref LastPagingId);
             }
         }
     }

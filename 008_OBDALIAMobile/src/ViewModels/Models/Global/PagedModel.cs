@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Microsoft.Extensions.Caching.Memory;
 
 namespace OBDALIA.Mobile.ViewModels.Models.Global
 {
@@ -8,15 +9,17 @@ namespace OBDALIA.Mobile.ViewModels.Models.Global
     {
         /// <summary>
         /// Static per closed generic type, so lists outlive the request and are shared by every
-        /// instance with the same PagingId; entries are never removed here.
+        /// instance with the same PagingId. The cache is safe for parallel requests, and a list that
+        /// is not read or set for 20 minutes is removed, so the caller loads it again (NeedsData).
         /// </summary>
-        private static Dictionary<int, IList<T>> _CACHE = new Dictionary<int, IList<T>>();
+        private static readonly MemoryCache _CACHE = new MemoryCache(new MemoryCacheOptions());
+        private static readonly MemoryCacheEntryOptions _CACHE_ENTRY = new MemoryCacheEntryOptions { SlidingExpiration = TimeSpan.FromMinutes(20) };
 
         /// <summary>
         /// True while no list is cached for this PagingId, meaning the caller still has to load the
         /// data.
         /// </summary>
-        public bool NeedsData => !_CACHE.ContainsKey(this.PagingId);
+        public bool NeedsData => !_CACHE.TryGetValue(this.PagingId, out _);
 
         /// <summary>
         /// Page labels are 1-based by default: index 0 is shown as "1".
@@ -46,19 +49,19 @@ namespace OBDALIA.Mobile.ViewModels.Models.Global
             {
                 // On a cache miss, a throwaway empty list is returned and not stored, so adding to
                 // it is lost.
-                if (!_CACHE.ContainsKey(this.PagingId))
+                if (!_CACHE.TryGetValue(this.PagingId, out IList<T> cached))
                 {
                     IList<T> list = new List<T>();
 
                     return list;
                 }
 
-                return _CACHE[this.PagingId];
+                return cached;
             }
             set
             {
                 // A null value is stored as an empty list, so cached lists are never null.
-                _CACHE[this.PagingId] = value ?? new List<T>();
+                _CACHE.Set(this.PagingId, value ?? new List<T>(), _CACHE_ENTRY);
             }
         }
 

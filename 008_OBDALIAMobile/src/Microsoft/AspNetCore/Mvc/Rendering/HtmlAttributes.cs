@@ -90,7 +90,7 @@ namespace Microsoft.AspNetCore.Mvc.Rendering
   public class ButtonModel
   {
     /// <summary>
-    /// Shared by all instances without locking, so ids made on parallel threads can collide.
+    /// Shared by all instances and counted up atomically, so ids made on parallel threads differ.
     /// </summary>
     private static long ID = 0;
     private List<string> classes;
@@ -98,7 +98,7 @@ namespace Microsoft.AspNetCore.Mvc.Rendering
     public ButtonModel()
     {
       // Ids count up per process, e.g. the third button built reads "btn-3".
-      this.Id = $"btn-{++ID}";
+      this.Id = $"btn-{System.Threading.Interlocked.Increment(ref ID)}";
       this.ShowText = true;
       this.ActionType = ButtonType.Button;
       this.Attributes = new Attributes();
@@ -107,8 +107,8 @@ namespace Microsoft.AspNetCore.Mvc.Rendering
     }
 
     /// <summary>
-    /// Attributes and Classes are not carried over, so the copy starts with an empty attribute set
-    /// and only "btn". The copy also keeps the same Id as the source.
+    /// Attributes and Classes are copied into new instances, so changing the copy leaves the
+    /// source as it is. The copy also keeps the same Id as the source.
     /// </summary>
     public ButtonModel Copy()
     {
@@ -123,6 +123,8 @@ namespace Microsoft.AspNetCore.Mvc.Rendering
         TranslateCode = this.TranslateCode,
         TranslateTextFallback = this.TranslateTextFallback,
         Id = this.Id,
+        Attributes = new Attributes().Add(this.Attributes),
+        Classes = new List<string>(this.Classes),
 
         UseBlock = this.UseBlock,
         OnClick = this.OnClick,

@@ -10,16 +10,27 @@ namespace OBDALIA.Mobile.ConnectionModels.Models.Global
 	[DataContract]
 	public enum SelectListType
 	{
+		[EnumMember]
 		Undefined,
+		[EnumMember]
 		EmployeeOpenAssemblyOrder,
+		[EnumMember]
 		Maingroup,
+		[EnumMember]
 		Assortment,
+		[EnumMember]
 		Group,
+		[EnumMember]
 		Row,
+		[EnumMember]
 		ProductionCostCenter,
+		[EnumMember]
 		OrderCategory,
+		[EnumMember]
 		PaymentCondition,
+		[EnumMember]
 		DeliveryCondititon,
+		[EnumMember]
 		DeliveryMethod,
 	}
 	
