@@ -76,7 +76,8 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
             // The key joins stockNumber, stockLocationName and stockLocationNumber with '|'. For
             // example, 12, "A-01" and no number give "12|A-01|", and a null stockNumber gives
             // "|A-01|", so calls that differ only in the location number keep their own entries.
-            ExistsStockLocationResult result = _ExistsStockLocationCache.Get(ConnectionState.Database, $"{stockNumber}|{stockLocationName}|{stockLocationNumber}");
+            string key = $"{stockNumber}|{stockLocationName}|{stockLocationNumber}";
+            ExistsStockLocationResult result = _ExistsStockLocationCache.Get(ConnectionState.Database, key);
 
             if (result != null)
                 return result;
@@ -108,10 +109,9 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
                 }
             );
 
-            // This must build the same key as the lookup above, or stored entries would never be
-            // found. Only a successful result is stored.
+            // The same key as the lookup above; only a successful result is stored.
             if (result.ResultType == FunctionResultType.Success)
-                _ExistsStockLocationCache.Add(ConnectionState.Database, $"{stockNumber}|{stockLocationName}|{stockLocationNumber}", result);
+                _ExistsStockLocationCache.Add(ConnectionState.Database, key, result);
 
             return result;
         }
