@@ -6,7 +6,7 @@ using OBDALIA.Mobile.ConnectionModels.Models;
 namespace ErpService;
 
 /// <summary>
-/// A class deriving from this and implementing a 005 contract (e.g. IItems) is found and routed by
+/// A class deriving from this and implementing a ConnectionModels contract (e.g. IItems) is found and routed by
 /// ServiceRouter; nothing else needs registering. One instance serves all calls; the router checks
 /// the session before each operation unless it carries [NoSession], and runs one call at a time.
 /// </summary>
@@ -29,7 +29,7 @@ public abstract class ServiceBase
 
     /// <summary>
     /// A new T with every property that the source has under the same name and an assignable
-    /// type (e.g. a data row into a 005 DTO).
+    /// type (e.g. a data row into a ConnectionModels DTO).
     /// </summary>
     public static T Copy<T>(object source) where T : new()
     {
