@@ -5,14 +5,14 @@ namespace OBDALIA.Mobile.ExtensionMethods
 {
     public static class HttpContextHelper
     {
-        public static void SetFunctions(this HttpContext _ctxt, ITCFunctions functions)
+        public static void SetFunctions(this HttpContext ctxt, ITCFunctions functions)
         {
-            _ctxt.Items["Functions"] = functions;
+            ctxt.Items["Functions"] = functions;
         }
 
-        public static ITCFunctions Functions(this HttpContext _ctxt)
+        public static ITCFunctions Functions(this HttpContext ctxt)
         {
-            return _ctxt.Items["Functions"] as ITCFunctions;
+            return ctxt.Items["Functions"] as ITCFunctions;
         }
 
         /// <summary>
@@ -34,9 +34,9 @@ namespace OBDALIA.Mobile.ExtensionMethods
             return ctxt.Items["LocalisationDatabase"] as string;
         }
 
-        public static void SetCurrentDatabase(this HttpContext ctxt, string area)
+        public static void SetCurrentDatabase(this HttpContext ctxt, string database)
         {
-            ctxt.Items["LocalisationDatabase"] = area;
+            ctxt.Items["LocalisationDatabase"] = database;
         }
 
         public static string CurrentTheme(this HttpContext ctxt)
