@@ -11,8 +11,7 @@ namespace OBDALIA.Mobile.ExtensionMethods
             // Yields null when there is no context or SetFunctions was never called.
             if (ctxt == null)
                 return null;
-            var cFunc = ctxt.Functions();
-             return cFunc?.GlobalFunctions;
+            return ctxt.Functions()?.GlobalFunctions;
         }
     }
 }
