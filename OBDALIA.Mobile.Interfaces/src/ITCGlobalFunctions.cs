@@ -9,6 +9,6 @@ namespace OBDALIA.Mobile.Interfaces
         /// <summary>
         /// Takes System.Enum, so any enum type's value is accepted here.
         /// </summary>
-        IGetSelectListResult GetSelectList(Enum type, bool b);
+        IGetSelectListResult GetSelectList(Enum type, bool withEmptyEntry);
     }
 }

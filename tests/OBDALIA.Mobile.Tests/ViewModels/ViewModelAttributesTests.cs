@@ -55,7 +55,7 @@ namespace OBDALIA.Mobile.Tests.ViewModels
             public ITCGlobalFunctionsLocaliseResult Localise(int code, LocalisationParameter p) =>
                 new GlobalFunctions.LocaliseResult { Text = $"{code} {p.Language} {p.Area}/{p.Viewname}/{p.Theme}/{p.SubLanguage}" };
 
-            public IGetSelectListResult GetSelectList(Enum type, bool b) => throw new NotImplementedException();
+            public IGetSelectListResult GetSelectList(Enum type, bool withEmptyEntry) => throw new NotImplementedException();
         }
 
         [Fact]

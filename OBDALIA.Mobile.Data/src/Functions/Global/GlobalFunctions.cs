@@ -52,9 +52,9 @@ public class GlobalFunctions : FunctionsBase, ITCGlobalFunctions
     /// <summary>
     /// The flag is passed on as withEmptyEntry.
     /// </summary>
-    public IGetSelectListResult GetSelectList(Enum type, bool b)
+    public IGetSelectListResult GetSelectList(Enum type, bool withEmptyEntry)
     {
-        return GetSelectList((SelectListType)type, b);
+        return GetSelectList((SelectListType)type, withEmptyEntry);
 
     }
 
