@@ -28,10 +28,7 @@ namespace OBDALIA.Mobile.ConnectionModels.Models.Areas.Print.Print
 	[ServiceContract]
 	public interface IPrint : IBaseService
 	{
-		/// <summary>
-		/// The parameter is named searchRequest although it is a print request.
-		/// </summary>
 		[OperationContract]
-		PrintItemLabelsResponse PrintItemLabels(PrintItemLabelsRequest searchRequest);
+		PrintItemLabelsResponse PrintItemLabels(PrintItemLabelsRequest request);
 	}
 }
