@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using OBDALIA.Mobile.ViewModels.Attributes;
 
 namespace OBDALIA.Mobile.ViewModels.Models
 {
@@ -74,19 +75,19 @@ namespace OBDALIA.Mobile.ViewModels.Models
       Dictionary<int, string> data = new Dictionary<int, string>();
       if (!string.IsNullOrWhiteSpace(LotNumber))
       {
-        data.Add(10, LotNumber);
+        data.Add((int)GS1Attribute.GS1Type.BatchOrLotNumber, LotNumber);
       }
       if (!string.IsNullOrWhiteSpace(SerialNumber))
       {
-        data.Add(21, SerialNumber);
+        data.Add((int)GS1Attribute.GS1Type.SerialNumber, SerialNumber);
       }
       if (!string.IsNullOrWhiteSpace(Quantity))
       {
-        data.Add(37, Quantity);
+        data.Add((int)GS1Attribute.GS1Type.Quantity, Quantity);
       }
       if (!string.IsNullOrWhiteSpace(ItemNumber))
       {
-        data.Add(241, ItemNumber);
+        data.Add((int)GS1Attribute.GS1Type.ItemNumber, ItemNumber);
       }
       return data;
     }
@@ -99,35 +100,35 @@ namespace OBDALIA.Mobile.ViewModels.Models
       Dictionary<int, string> data = new Dictionary<int, string>();
       if (!string.IsNullOrWhiteSpace(SourceLocationName))
       {
-        data.Add(3, SourceLocationName);
+        data.Add((int)GarletixBarcodeAttribute.GarletixBarcodeType.SourceStockLocationName, SourceLocationName);
       }
       if (!string.IsNullOrWhiteSpace(TargetLocationName))
       {
-        data.Add(6, TargetLocationName);
+        data.Add((int)GarletixBarcodeAttribute.GarletixBarcodeType.TargetStockLocationName, TargetLocationName);
       }
       if (!string.IsNullOrWhiteSpace(SourceStockNumber))
       {
-        data.Add(1, SourceStockNumber);
+        data.Add((int)GarletixBarcodeAttribute.GarletixBarcodeType.SourceStockNumber, SourceStockNumber);
       }
       if (!string.IsNullOrWhiteSpace(TargetStockNumber))
       {
-        data.Add(4, TargetStockNumber);
+        data.Add((int)GarletixBarcodeAttribute.GarletixBarcodeType.TargetStockNumber, TargetStockNumber);
       }
       if (!string.IsNullOrWhiteSpace(LotNumber))
       {
-        data.Add(30, LotNumber);
+        data.Add((int)GarletixBarcodeAttribute.GarletixBarcodeType.LotNumber, LotNumber);
       }
       if (!string.IsNullOrWhiteSpace(SerialNumber))
       {
-        data.Add(40, SerialNumber);
+        data.Add((int)GarletixBarcodeAttribute.GarletixBarcodeType.SerialNumber, SerialNumber);
       }
       if (!string.IsNullOrWhiteSpace(Quantity))
       {
-        data.Add(20, Quantity);
+        data.Add((int)GarletixBarcodeAttribute.GarletixBarcodeType.Quantity, Quantity);
       }
       if (!string.IsNullOrWhiteSpace(ItemNumber))
       {
-        data.Add(10, ItemNumber);
+        data.Add((int)GarletixBarcodeAttribute.GarletixBarcodeType.ItemNumber, ItemNumber);
       }
       return data;
     }
