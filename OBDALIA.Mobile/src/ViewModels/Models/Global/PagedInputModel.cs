@@ -11,7 +11,7 @@ namespace OBDALIA.Mobile.ViewModels.Models.Global
     {
         public Dictionary<string, string> RequestData { get; set; } = new Dictionary<string, string>();
 
-        protected int _pageSize = 15;
+        protected int _pageSize = DefaultPageSize;
 
         public int PageSize
         {
