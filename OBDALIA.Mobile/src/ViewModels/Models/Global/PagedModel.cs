@@ -51,9 +51,7 @@ namespace OBDALIA.Mobile.ViewModels.Models.Global
                 // it is lost.
                 if (!_CACHE.TryGetValue(this.PagingId, out IList<T> cached))
                 {
-                    IList<T> list = new List<T>();
-
-                    return list;
+                    return new List<T>();
                 }
 
                 return cached;
@@ -65,7 +63,7 @@ namespace OBDALIA.Mobile.ViewModels.Models.Global
             }
         }
 
-        public IList<object> PagedItemsUntyped => PagedItems.ToList().Cast<object>().ToList();
+        public IList<object> PagedItemsUntyped => PagedItems.Cast<object>().ToList();
 
         /// <summary>
         /// PageIndex is 0-based, e.g. index 2 at size 15 skips 30 items; an index past the end
