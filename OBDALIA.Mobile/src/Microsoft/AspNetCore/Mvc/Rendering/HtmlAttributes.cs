@@ -92,13 +92,13 @@ namespace Microsoft.AspNetCore.Mvc.Rendering
     /// <summary>
     /// Shared by all instances and counted up atomically, so ids made on parallel threads differ.
     /// </summary>
-    private static long ID = 0;
+    private static long LastId = 0;
     private List<string> classes;
 
     public ButtonModel()
     {
       // Ids count up per process, e.g. the third button built reads "btn-3".
-      this.Id = $"btn-{System.Threading.Interlocked.Increment(ref ID)}";
+      this.Id = $"btn-{System.Threading.Interlocked.Increment(ref LastId)}";
       this.ShowText = true;
       this.ActionType = ButtonType.Button;
       this.Attributes = new Attributes();
