@@ -11,7 +11,7 @@ namespace OBDALIA.Mobile.ViewModels.Attributes
 {
     public static class DisplayTranslatedHelper
     {
-        public static void AssignDisplayNameData<T>(this T o, ITCGlobalFunctions gf, ViewDataDictionary viewData, LocalisationParameter parameter, bool translateToPlain = true)
+        public static void AssignDisplayNameData<T>(this T model, ITCGlobalFunctions globalFunctions, ViewDataDictionary viewData, LocalisationParameter parameter, bool translateToPlain = true)
         {
             // Other metadata implementations are skipped and their attributes stay untranslated.
             if (viewData.ModelMetadata is DefaultModelMetadata m)
@@ -22,7 +22,7 @@ namespace OBDALIA.Mobile.ViewModels.Attributes
                     {
                         // Attribute instances are shared through the metadata; the attribute keeps
                         // these values per request (per async flow), so parallel requests keep their own.
-                        d.GlobalFunctions = gf;
+                        d.GlobalFunctions = globalFunctions;
                         d.TranslateToPlain = translateToPlain;
                         d.Theme = parameter.Theme;
                         d.View = parameter.Viewname;

@@ -7,6 +7,6 @@ namespace OBDALIA.Mobile.ViewModels.Interfaces
     {
         T Value { get; }
 
-        void Set(T v);
+        void Set(T value);
     }
 }
