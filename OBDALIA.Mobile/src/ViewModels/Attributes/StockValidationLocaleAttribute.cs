@@ -79,24 +79,24 @@ namespace OBDALIA.Mobile.ViewModels.Attributes
 
             if (this.DependentProperties != null)
             {
-                foreach (var resolvedPropertyName in this.DependentProperties)
+                foreach (var dependentProperty in this.DependentProperties)
                 {
                     // Hole den FullHtmlFieldName meiner abhängigen Eigenschaft.
                     // Beispiel: SourceStockLocationName_Locale.StockName => "SourceStockLocationName_Locale_StockName"
-                    var fullStockLocationId = viewContext.ViewData.TemplateInfo.GetFullHtmlFieldName(resolvedPropertyName)?.Replace(".", "_");
+                    var dependentPropertyId = viewContext.ViewData.TemplateInfo.GetFullHtmlFieldName(dependentProperty)?.Replace(".", "_");
 
                     // Schneide vom String den Anfang (meiner Eigenschaften: "StockNumner_Locale_" / "StockLocationName_Locale_") weg und nutze nur die Eigenschaft
                     // Beispiel: "SourceStockLocationName_Locale_StockName" => "StockName"
                     var prefix = metadata.PropertyName + "_";
 
-                    // If the field name cannot be resolved, fullStockLocationId is null and this
+                    // If the field name cannot be resolved, dependentPropertyId is null and this
                     // check throws.
-                    if (fullStockLocationId.StartsWith(prefix))
+                    if (dependentPropertyId.StartsWith(prefix))
                     {
-                        fullStockLocationId = fullStockLocationId.Substring(prefix.Length);
+                        dependentPropertyId = dependentPropertyId.Substring(prefix.Length);
                     }
 
-                    dependentPropertyIds.Add(fullStockLocationId);
+                    dependentPropertyIds.Add(dependentPropertyId);
                 }
             }
 
