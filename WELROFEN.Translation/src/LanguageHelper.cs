@@ -12,9 +12,9 @@ namespace WELROFEN.Translation
         /// Matches case-insensitively on either the two-letter code or the file-name form; anything
         /// unknown falls back to English. A null string throws on ToUpper.
         /// </summary>
-        public static Language GetLanguage(this string s)
+        public static Language GetLanguage(this string language)
         {
-            switch (s.ToUpper())
+            switch (language.ToUpper())
             {
                 case "DE":
                 case "DEUTSCH":
@@ -62,9 +62,9 @@ namespace WELROFEN.Translation
         /// <summary>
         /// Throws for any value without a case, Language.None included.
         /// </summary>
-        public static string GetIsoCode(this Language l)
+        public static string GetIsoCode(this Language language)
         {
-            switch (l)
+            switch (language)
             {
                 case Language.German:
                     return "de";
@@ -92,16 +92,16 @@ namespace WELROFEN.Translation
                 case Language.Spanish:
                     return "es";
                 default:
-                    throw new System.NotImplementedException(string.Format("Sprache (GetIsoCode) nicht implementiert: {0}", l));
+                    throw new System.NotImplementedException(string.Format("Sprache (GetIsoCode) nicht implementiert: {0}", language));
             }
         }
 
         /// <summary>
         /// Returns the German display name; throws for values without a case.
         /// </summary>
-        public static string GetName(this Language l)
+        public static string GetName(this Language language)
         {
-            switch (l)
+            switch (language)
             {
                 case Language.Chinese:
                     return "Chinesisch";
@@ -128,7 +128,7 @@ namespace WELROFEN.Translation
                 case Language.Spanish:
                     return "Spanisch";
                 default:
-                    throw new System.NotImplementedException(string.Format("Sprache (GetNamePretty) nicht implementiert: {0}", l));
+                    throw new System.NotImplementedException(string.Format("Sprache (GetNamePretty) nicht implementiert: {0}", language));
             }
         }
 
@@ -136,9 +136,9 @@ namespace WELROFEN.Translation
         /// Returns the name part of the language file name, so GetLanguage must map each result
         /// back to the same value for LoadLanguage to tag the dictionary correctly.
         /// </summary>
-        public static string GetNameXML(this Language l)
+        public static string GetNameXML(this Language language)
         {
-            switch (l)
+            switch (language)
             {
                 case Language.Chinese:
                     return "CN";
@@ -165,7 +165,7 @@ namespace WELROFEN.Translation
                 case Language.Spanish:
                     return "Spanisch";
                 default:
-                    throw new System.NotImplementedException(string.Format("Sprache (GetNameXML) nicht implementiert: {0}", l));
+                    throw new System.NotImplementedException(string.Format("Sprache (GetNameXML) nicht implementiert: {0}", language));
             }
         }
     }
