@@ -48,7 +48,7 @@ namespace WELROFEN.Translation
             // Resolved before upper-casing; GetLanguage upper-cases itself, so the result is the
             // same.
             var lang = language.GetLanguage();
-            using (var sp = new System.Data.DataSet())
+            using (var dataSet = new System.Data.DataSet())
             {
                 language = language.ToUpper();
                 var filename = "Sprache" + language + ".xml";
@@ -63,10 +63,10 @@ namespace WELROFEN.Translation
                 // outside content.
                 using (var reader = System.Xml.XmlReader.Create(path + filename, new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Prohibit, XmlResolver = null }))
                 {
-                    sp.ReadXml(reader);
+                    dataSet.ReadXml(reader);
                 }
 
-                if (sp == null || sp.Tables.Count < 1)
+                if (dataSet == null || dataSet.Tables.Count < 1)
                 {
                     throw new Exception("Language file could not be found ( " + filename + " )");
                 }
@@ -74,9 +74,9 @@ namespace WELROFEN.Translation
                 var dictionary = new Dictionary<long, string>();
                 // Only the first table is read; a file without NUMMER and TEXT columns yields an
                 // empty dictionary, not an error.
-                if (sp.Tables[0].Columns.Contains("NUMMER") && sp.Tables[0].Columns.Contains("TEXT"))
+                if (dataSet.Tables[0].Columns.Contains("NUMMER") && dataSet.Tables[0].Columns.Contains("TEXT"))
                 {
-                    foreach (System.Data.DataRow dr in sp.Tables[0].Rows)
+                    foreach (System.Data.DataRow dr in dataSet.Tables[0].Rows)
                     {
                         int key = 0;
                         try
@@ -99,15 +99,15 @@ namespace WELROFEN.Translation
         /// </summary>
         public static List<string> GetAvailableLanguages()
         {
-            var lstFiles = new List<string>();
+            var languages = new List<string>();
             var di = new System.IO.DirectoryInfo(BaseDirectory);
             foreach (System.IO.FileInfo fi in di.GetFiles("Sprache*.xml"))
             {
                 // Strips the 7-character "Sprache" prefix, e.g. "SpracheDeutsch.xml" gives
                 // "Deutsch".
-                lstFiles.Add(fi.Name.Substring(7, fi.Name.IndexOf(value: ".") - 7));
+                languages.Add(fi.Name.Substring(7, fi.Name.IndexOf(value: ".") - 7));
             }
-            return lstFiles;
+            return languages;
         }
 
         /// <summary>
