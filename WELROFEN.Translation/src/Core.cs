@@ -113,13 +113,13 @@ namespace WELROFEN.Translation
         /// <summary>
         /// <dllnr:264121011{NAME==asdf}>
         /// </summary>
-        public static string CreateLanguageIndependentText(int dllNR, params Replacement[] replacements)
+        public static string CreateLanguageIndependentText(int dllNr, params Replacement[] replacements)
         {
             string retVal = null;
             // Zero or negative numbers yield null instead of a marker.
-            if (dllNR > 0)
+            if (dllNr > 0)
             {
-                retVal = "<dllnr:" + dllNR.ToString();
+                retVal = "<dllnr:" + dllNr.ToString();
                 if (replacements != null && replacements.Length > 0)
                 {
                     foreach (var replacement in replacements)
@@ -134,11 +134,11 @@ namespace WELROFEN.Translation
             return retVal;
         }
 
-        public static string CreateLanguageIndependentText(int dllNR, List<Replacement> replacements)
+        public static string CreateLanguageIndependentText(int dllNr, List<Replacement> replacements)
         {
             return replacements != null
-                ? CreateLanguageIndependentText(dllNR, replacements.ToArray())
-                : CreateLanguageIndependentText(dllNR, Array.Empty<Replacement>());
+                ? CreateLanguageIndependentText(dllNr, replacements.ToArray())
+                : CreateLanguageIndependentText(dllNr, Array.Empty<Replacement>());
         }
     }
 }
