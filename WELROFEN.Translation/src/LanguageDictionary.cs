@@ -69,8 +69,8 @@ namespace WELROFEN.Translation
                         break;
                     }
                     int length = endidx - idx.Value + 1;
-                    var script = retVal.Substring(idx.Value, length);
-                    var subst = _TranslatingRegex.Replace(script, new MatchEvaluator(ReplaceTranslatingText));
+                    var marker = retVal.Substring(idx.Value, length);
+                    var subst = _TranslatingRegex.Replace(marker, new MatchEvaluator(ReplaceTranslatingText));
                     retVal = retVal.Remove(idx.Value, length).Insert(idx.Value, subst);
                 }
                 // The literal two-character sequences \r\n become a real CRLF.
@@ -115,7 +115,7 @@ namespace WELROFEN.Translation
             // Skips the "dllnr:" prefix, 6 characters, to parse the number.
             int nr = int.Parse(m.Groups[1].Value.Substring(6));
 
-            var later = Translate(code: nr, defaultText: "[translate-error]");
+            var translatedText = Translate(code: nr, defaultText: "[translate-error]");
 
             // Replacements
             int start = 0;
@@ -124,15 +124,15 @@ namespace WELROFEN.Translation
             {
                 start = m.Value.IndexOf('{', start);
                 int end = m.Value.IndexOf('}', start);
-                var v = m.Value.Substring(start + 1, end - start - 1);
-                var repName = v.Substring(0, v.IndexOf(value: "=="));
-                var repValue = v.Substring(v.IndexOf(value: "==") + 2);
-                later = later.Replace("<" + repName + ">", repValue);
+                var group = m.Value.Substring(start + 1, end - start - 1);
+                var repName = group.Substring(0, group.IndexOf(value: "=="));
+                var repValue = group.Substring(group.IndexOf(value: "==") + 2);
+                translatedText = translatedText.Replace("<" + repName + ">", repValue);
                 // Advances past the group content; the next IndexOf finds the following '{'.
-                start += v.Length;
+                start += group.Length;
             }
 
-            retVal = retVal.Replace(m.Value, later);
+            retVal = retVal.Replace(m.Value, translatedText);
 
             return retVal;
         }
