@@ -66,10 +66,10 @@ namespace WELROFEN.Translation
 
             // The external localisation wins when it returns text; the code must fit in an int or
             // Convert throws. A null globalFunction skips this step.
-            var localise = globalFunction?.Localise(System.Convert.ToInt32(code), parameter).Text;
-            if (localise != null)
+            var localisedText = globalFunction?.Localise(System.Convert.ToInt32(code), parameter).Text;
+            if (localisedText != null)
             {
-                defaultText = localise;
+                defaultText = localisedText;
                 translated = true;
             }
 
