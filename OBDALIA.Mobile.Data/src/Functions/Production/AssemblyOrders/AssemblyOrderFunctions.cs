@@ -25,7 +25,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
         public GetAssemblyOrderResult GetAssemblyOrder(long assemblyOrderInx,
                                                        long? assemblyOrderProductionPositionInx = null)
         {
-            var response = Client.CallServiceMethod<GetAssemblyOrderRequest,
+            return Client.CallServiceMethod<GetAssemblyOrderRequest,
                                                     GetAssemblyOrderResponse,
                                                     IAssemblyOrders,
                                                     GetAssemblyOrderResult>(() => new GetAssemblyOrderRequest()
@@ -35,13 +35,11 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                     },
                                                     (request, channel) => channel.GetAssemblyOrder(request),
                                                     (response, r) => r.AssemblyOrder = ConvertAssemblyOrderModel(response.AssemblyOrder));
-
-            return response;
         }
 
         public GetAssemblyOrderProductionLinesResult GetAssemblyOrderProductionLines(long assemblyOrderInx)
         {
-            var response = Client.CallServiceMethod<GetAssemblyOrderProductionLinesRequest,
+            return Client.CallServiceMethod<GetAssemblyOrderProductionLinesRequest,
                                                      GetAssemblyOrderProductionLinesResponse,
                                                      IAssemblyOrders,
                                                      GetAssemblyOrderProductionLinesResult>(() => new GetAssemblyOrderProductionLinesRequest()
@@ -50,13 +48,11 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                      },
                                                     (request, channel) => channel.GetAssemblyOrderProductionLines(request),
                                                     (response, res) => res.ProductionLines = response.AssemblyOrderPositions);
-
-            return response;
         }
 
         public GetWorkStepItemResult GetWorkStepItem(long assemblyOrderPositionInx)
         {
-            var response = Client.CallServiceMethod<GetWorkStepItemRequest,
+            return Client.CallServiceMethod<GetWorkStepItemRequest,
                                                                 GetWorkStepItemResponse,
                                                                 IAssemblyOrders,
                                                                 GetWorkStepItemResult>(() => new GetWorkStepItemRequest()
@@ -65,8 +61,6 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                                 },
                                                                 (request, channel) => channel.GetWorkStepItem(request),
                                                                 (response, res) => res.Item = response.Item);
-
-            return response;
         }
 
         /// <summary>
@@ -83,7 +77,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                 Query = query
             };
 
-            var result = Client.CallServiceMethod<GetGenericDataListRequest,
+            return Client.CallServiceMethod<GetGenericDataListRequest,
                                                          GetGenericDataListResponse,
                                                          IAssemblyOrders,
                                                          GetGenericDataListResult>(() => request,
@@ -97,8 +91,6 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                                                        res.Rows = response.Rows;
                                                                                        res.Columns = response.Columns;
                                                                                    });
-
-            return result;
         }
 
         /// <summary>
@@ -107,7 +99,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
         /// </summary>
         public GetCurrentWorkStepItemsResults GetCurrentWorkStepItems(long workStepInx, bool wantConsumptionItems = false, long? productionInx = null)
         {
-            var response = Client.CallServiceMethod<GetCurrentWorkStepItemsRequest,
+            return Client.CallServiceMethod<GetCurrentWorkStepItemsRequest,
                                                     GetCurrentWorkStepItemsResponse,
                                                     IAssemblyOrders,
                                                     GetCurrentWorkStepItemsResults>(() => new GetCurrentWorkStepItemsRequest()
@@ -127,7 +119,6 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                         r.AssemblyOrderInx = response.AssemblyOrderInx;
                                                         r.AssemblyOrderPositionInx = response.AssemblyOrderPositionInx;
                                                     });
-            return response;
         }
 
         /// <summary>
@@ -136,7 +127,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
         /// </summary>
         public GetCurrentWorkStepRecordsResults GetCurrentWorkStepRecords(long workStepInx, bool nextEmptyPositionOnly)
         {
-            var response = Client.CallServiceMethod<GetCurrentWorkStepRecordsRequest,
+            return Client.CallServiceMethod<GetCurrentWorkStepRecordsRequest,
                                                     GetCurrentWorkStepRecordsResponse,
                                                     IAssemblyOrders,
                                                     GetCurrentWorkStepRecordsResults>(() => new GetCurrentWorkStepRecordsRequest()
@@ -185,7 +176,6 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                         r.AssemblyOrderInx = response.AssemblyOrderInx;
                                                         r.AssemblyOrderPositionInx = response.AssemblyOrderPositionInx;
                                                     });
-            return response;
         }
 
         /// <summary>
@@ -194,7 +184,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
         /// </summary>
         public GenericFunctionResult<bool> UpdateAssemblyOrderPositionRecordValue(long id, string value)
         {
-            var response = Client.CallServiceMethod<UpdateAssemblyOrderPositionRecordValueRequest,
+            return Client.CallServiceMethod<UpdateAssemblyOrderPositionRecordValueRequest,
                                                         UpdateAssemblyOrderPositionRecordValueResponse,
                                                         IAssemblyOrders,
                                                         GenericFunctionResult<bool>>(() => new UpdateAssemblyOrderPositionRecordValueRequest()
@@ -204,8 +194,6 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                         },
                                                         (request, channel) => channel.UpdateAssemblyOrderPositionRecordValue(request),
                                                         (response, r) => r.ResultValue = response.IsSuccessful);
-
-            return response;
         }
 
         /// <summary>
@@ -218,7 +206,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                                                       string lotNumber,
                                                                                       decimal quantity)
         {
-            var response = Client.CallServiceMethod<AssignLotToWorkStepItemAndDoStockPostingRequest,
+            return Client.CallServiceMethod<AssignLotToWorkStepItemAndDoStockPostingRequest,
                                                     AssignLotToWorkStepItemAndDoStockPostingResponse,
                                                     IAssemblyOrders,
                                                     AssignLotToWorkStepItemResult>(() => new AssignLotToWorkStepItemAndDoStockPostingRequest()
@@ -230,8 +218,6 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                     },
                                                     (request, channel) => channel.AssignLotToWorkStepItemAndDoStockPosting(request),
                                                     (response, r) => r.IsDone = response.IsDone);
-
-            return response;
         }
 
         /// <summary>
@@ -243,7 +229,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                                                             string serialNumber,
                                                                                             decimal quantity)
         {
-            var response = Client.CallServiceMethod<AssignSerialToWorkStepItemAndDoStockPostingRequest,
+            return Client.CallServiceMethod<AssignSerialToWorkStepItemAndDoStockPostingRequest,
                                                     AssignSerialToWorkStepItemAndDoStockPostingResponse,
                                                     IAssemblyOrders,
                                                     AssignSerialToWorkStepItemResult>(() => new AssignSerialToWorkStepItemAndDoStockPostingRequest()
@@ -255,8 +241,6 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                     },
                                                     (request, channel) => channel.AssignSerialToWorkStepItemAndDoStockPosting(request),
                                                     (response, r) => r.IsDone = response.IsDone);
-
-            return response;
         }
 
         /// <summary>
@@ -266,7 +250,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
         /// </summary>
         public CancelStockPostingResult CancelStockPosting(long assemblyOrderPositionInx)
         {
-            var response = Client.CallServiceMethod<CancelStockPostingRequest,
+            return Client.CallServiceMethod<CancelStockPostingRequest,
                                                     CancelStockPostingResponse,
                                                     IAssemblyOrders,
                                                     CancelStockPostingResult>(() => new CancelStockPostingRequest()
@@ -282,8 +266,6 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                         // PostingCanceled is a plain bool.
                                                         r.HasBeenUnassigned = response.HasBeenUnassigned;
                                                     });
-
-            return response;
         }
 
         /// <summary>
@@ -307,7 +289,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                                string? serialNumber = null,
                                                                bool serialAndLotInterchangeable = false)
         {
-            var response = Client.CallServiceMethod<SearchAssemblyOrdersRequest,
+            return Client.CallServiceMethod<SearchAssemblyOrdersRequest,
                                                     SearchAssemblyOrdersResponse,
                                                     IAssemblyOrders,
                                                     SearchAssemblyOrdersResult>(() => new SearchAssemblyOrdersRequest()
@@ -354,8 +336,6 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                         // example a total of 120 with 50 orders returned.
                                                         r.TotalItems = response.TotalItems ?? r.AssemblyOrders.Count;
                                                     });
-
-            return response;
         }
 
         /// <summary>
@@ -449,7 +429,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
         /// </summary>
         public TimeRecordingResult StartTimeRecording(long assemblyOrderInx, long productionCostCenter, long productionEmployeeNumber)
         {
-            var response = Client.CallServiceMethod<StartCostCenterTimeRecordingRequest,
+            return Client.CallServiceMethod<StartCostCenterTimeRecordingRequest,
                                                     StartCostCenterTimeRecordingResponse,
                                                     IAssemblyOrders,
                                                     TimeRecordingResult>(
@@ -465,7 +445,6 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                    },
                                    (request, channel) => channel.StartCostCenterTimeRecording(request),
                                    (response, r) => r.TimeRecording = response.CostCenterTimeRecording);
-            return response;
         }
 
         /// <summary>
@@ -475,7 +454,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
         /// </summary>
         public TimeRecordingResult StopTimeRecording(long assemblyOrderInx, long productionCostCenter, long productionEmployeeNumber)
         {
-            var response = Client.CallServiceMethod<StopCostCenterTimeRecordingRequest,
+            return Client.CallServiceMethod<StopCostCenterTimeRecordingRequest,
                                                     StopCostCenterTimeRecordingResponse,
                                                     IAssemblyOrders,
                                                     TimeRecordingResult>(
@@ -491,7 +470,6 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                    },
                                    (request, channel) => channel.StopCostCenterTimeRecording(request),
                                    (response, r) => r.TimeRecording = response.CostCenterTimeRecording);
-            return response;
         }
 
         /// <summary>
@@ -500,7 +478,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
         /// </summary>
         public GetCurrentWorkStepPositionResult GetCurrentWorkStepPosition(long assemblyOrderInx)
         {
-            var response = Client.CallServiceMethod<GetCurrentWorkStepPositionRequest,
+            return Client.CallServiceMethod<GetCurrentWorkStepPositionRequest,
                                                     GetCurrentWorkStepPositionResponse,
                                                     IAssemblyOrders,
                                                     GetCurrentWorkStepPositionResult>(() => new GetCurrentWorkStepPositionRequest()
@@ -509,8 +487,6 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                     },
                                                                                       (request, channel) => channel.GetCurrentWorkStepPosition(request),
                                                     (response, r) => r.WorkStepPosition = response.WorkStepPosition);
-
-            return response;
         }
 
         /// <summary>
@@ -519,7 +495,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
         /// </summary>
         public GetNextWorkStepPositionResult GetNextWorkStepPosition(long assemblyOrderInx, long previousAssemblyOrderPositionInx)
         {
-            var response = Client.CallServiceMethod<GetNextWorkStepPositionRequest,
+            return Client.CallServiceMethod<GetNextWorkStepPositionRequest,
                                                     GetNextWorkStepPositionResponse,
                                                     IAssemblyOrders,
                                                     GetNextWorkStepPositionResult>(() => new GetNextWorkStepPositionRequest()
@@ -529,8 +505,6 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                     },
                                                    (request, channel) => channel.GetNextWorkStepPosition(request),
                                                    (response, r) => r.WorkStepPosition = response.WorkStepPosition);
-
-            return response;
         }
 
         /// <summary>
@@ -539,7 +513,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
         /// </summary>
         public CompleteWorkStepResult CompleteWorkStep(long assemblyOrderPositionInx)
         {
-            var response = Client.CallServiceMethod<CompleteWorkStepRequest,
+            return Client.CallServiceMethod<CompleteWorkStepRequest,
                                     CompleteWorkStepResponse,
                                     IAssemblyOrders,
                                     CompleteWorkStepResult>(() => new CompleteWorkStepRequest()
@@ -548,8 +522,6 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                     },
                                    (request, channel) => channel.CompleteWorkStep(request),
                                    (response, r) => r.WorkStepCompleted = response.WorkStepCompleted);
-
-            return response;
         }
 
         /// <summary>
@@ -558,7 +530,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
         /// </summary>
         public CompleteOrderResult CompleteOrder(long assemblyOrderPositionInx)
         {
-            var response = Client.CallServiceMethod<CompleteOrderRequest,
+            return Client.CallServiceMethod<CompleteOrderRequest,
                                                     CompleteOrderResponse,
                                                     IAssemblyOrders,
                                                     CompleteOrderResult>(() => new CompleteOrderRequest()
@@ -567,8 +539,6 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                     },
                                                                                       (request, channel) => channel.CompleteOrder(request),
                                                                                       (response, r) => r.OrderCompleted = response.OrderCompleted);
-
-            return response;
         }
 
         /// <summary>
@@ -578,7 +548,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
         /// </summary>
         public FunctionResult SetAssemblyOrderPositionComment(long assemblyOrderPositionInx, string text)
         {
-            var response = Client.CallServiceMethod<SetAssemblyOrderPositionCommentRequest,
+            return Client.CallServiceMethod<SetAssemblyOrderPositionCommentRequest,
                                                     SetAssemblyOrderPositionCommentResponse,
                                                     IAssemblyOrders,
                                                     GenericFunctionResult<bool>>(() => new SetAssemblyOrderPositionCommentRequest()
@@ -588,8 +558,6 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                     },
                                    (request, channel) => channel.SetAssemblyOrderPositionComment(request),
                                    (response, r) => r.ResultValue = response.CommentSaved);
-
-            return response;
         }
 
         /// <summary>
@@ -598,7 +566,7 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
         /// </summary>
         public GetMissingPartsAssemblyOrdersResult GetMissingPartsAssemblyOrders(string itemNumber)
         {
-            var response = Client.CallServiceMethod<GetMissingPartsAssemblyOrdersRequest,
+            return Client.CallServiceMethod<GetMissingPartsAssemblyOrdersRequest,
                                                     GetMissingPartsAssemblyOrdersResponse,
                                                     IAssemblyOrders,
                                                     GetMissingPartsAssemblyOrdersResult>(() => new GetMissingPartsAssemblyOrdersRequest()
@@ -607,8 +575,6 @@ namespace OBDALIA.Mobile.Data.Functions.Production.AssemblyOrders
                                                     },
                                    (request, channel) => channel.GetMissingPartsAssemblyOrders(request),
                                    (response, r) => r.AssemblyOrderNumbersWithMissingParts = response.AssemblyOrderNumbersWithMissingParts);
-
-            return response;
         }
 
         #region FunctionResults
