@@ -31,18 +31,15 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
             return Client.CallServiceMethod<GetNextDeliveryProposalRequest, GetNextDeliveryProposalResponse, IConsignment, GetNextDeliveryProposalResult>(
                 () =>
                 {
-                    GetNextDeliveryProposalRequest result = new GetNextDeliveryProposalRequest()
+                    return new GetNextDeliveryProposalRequest()
                     {
                         ProfileNumber = profileNumber,
                         EmployeeNumber = employeeNumber
                     };
-
-                    return result;
                 },
                 (request, channel) =>
                 {
-                    GetNextDeliveryProposalResponse result = channel.GetNextDeliveryProposal(request);
-                    return result;
+                    return channel.GetNextDeliveryProposal(request);
                 },
                 (response, r) =>
                 {
@@ -64,17 +61,14 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
             return Client.CallServiceMethod<GetDeliveryProposalRequest, GetDeliveryProposalResponse, IConsignment, GetDeliveryProposalResult>(
                 () =>
                 {
-                    GetDeliveryProposalRequest result = new GetDeliveryProposalRequest()
+                    return new GetDeliveryProposalRequest()
                     {
                         DeliveryProposalNumber = deliveryProposalNumber,
                     };
-
-                    return result;
                 },
                 (request, channel) =>
                 {
-                    GetDeliveryProposalResponse result = channel.GetDeliveryProposal(request);
-                    return result;
+                    return channel.GetDeliveryProposal(request);
                 },
                 (response, r) =>
                 {
@@ -101,18 +95,15 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
             return Client.CallServiceMethod<GetOpenDeliveryProposalItemQuantityRequest, GetOpenDeliveryProposalItemQuantityResponse, IConsignment, GetOpenDeliveryProposalItemQuantityResult>(
                 () =>
                 {
-                    GetOpenDeliveryProposalItemQuantityRequest result = new GetOpenDeliveryProposalItemQuantityRequest()
+                    return new GetOpenDeliveryProposalItemQuantityRequest()
                     {
                         DeliveryProposalNumber = deliveryProposalNumber,
                         ItemNumber = itemNumber
                     };
-
-                    return result;
                 },
                 (request, channel) =>
                 {
-                    GetOpenDeliveryProposalItemQuantityResponse result = channel.GetOpenDeliveryProposalItemQuantity(request);
-                    return result;
+                    return channel.GetOpenDeliveryProposalItemQuantity(request);
                 },
                 (response, r) =>
                 {
@@ -143,7 +134,7 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
             return Client.CallServiceMethod<AddDeliveryProposalPickedItemRequest, AddDeliveryProposalPickedItemResponse, IConsignment, AddDeliveryProposalPickedItemResult>(
                 () =>
                 {
-                    AddDeliveryProposalPickedItemRequest result = new AddDeliveryProposalPickedItemRequest
+                    return new AddDeliveryProposalPickedItemRequest
                     {
                         DeliveryProposalNumber = deliveryProposalNumber,
                         ItemNumber = itemNumber,
@@ -155,13 +146,10 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
                         ParentPackingEmptiesInx = parentPackingEmptiesInx,
                         AutoAssignLotFifo = autoAssignLotFifo,
                     };
-
-                    return result;
                 },
                 (request, channel) =>
                 {
-                    AddDeliveryProposalPickedItemResponse result = channel.AddDeliveryProposalPickedItem(request);
-                    return result;
+                    return channel.AddDeliveryProposalPickedItem(request);
                 },
                 (response, r) =>
                 {
@@ -205,8 +193,7 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
                 },
                 (request, channel) =>
                 {
-                    CreateNotesFromDeliveryProposalResponse result = channel.CreateNotesFromDeliveryProposal(request);
-                    return result;
+                    return channel.CreateNotesFromDeliveryProposal(request);
                 },
                 (response, r) =>
                 {
@@ -239,7 +226,7 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
                 {
                     // The request always carries exactly one item, holding only the given item
                     // number.
-                    AddEmptiesToPackingListRequest result = new AddEmptiesToPackingListRequest()
+                    return new AddEmptiesToPackingListRequest()
                     {
                         DocumentType = ConnectionModels.Models.Areas.OrderProcessing.Shipment.PackingListEmptiesDocumentType.DeliveryProposal,
                         DocumentNumber = deliveryProposalNumber,
@@ -248,13 +235,10 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
                             new ConnectionModels.Models.Areas.OrderProcessing.Shipment.PackingEmptiesInsertItem() { ItemNumber = itemNumber }
                         }
                     };
-
-                    return result;
                 },
                 (request, channel) =>
                 {
-                    AddEmptiesToPackingListResponse result = channel.AddEmptiesToPackingList(request);
-                    return result;
+                    return channel.AddEmptiesToPackingList(request);
                 },
                 (response, r) =>
                 {
@@ -274,18 +258,16 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
             return Client.CallServiceMethod<GetOrderInfoRequest, GetOrderInfoResponse, IConsignment, GetOrderInfoResult>(
                 () =>
                 {
-                    GetOrderInfoRequest request = new GetOrderInfoRequest
+                    return new GetOrderInfoRequest
                     {
                         DeliveryProposalNumber = deliveryProposalNumber,
                         ItemNumber = itemNumber,
                         StockNumber = stockNumber
                     };
-                    return request;
                 },
                 (request, channel) =>
                 {
-                    GetOrderInfoResponse result = channel.GetOrderInfo(request);
-                    return result;
+                    return channel.GetOrderInfo(request);
                 },
                 (response, r) =>
                 {
@@ -311,19 +293,17 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
                 {
                     // The statement text goes to the service as given. The stock transfer note
                     // number may be null.
-                    GetConsignmentInfoBySqlRequest request = new GetConsignmentInfoBySqlRequest
+                    return new GetConsignmentInfoBySqlRequest
                     {
                         ConsignmentInfoStatement = consignmentInfoStatement,
                         DeliveryProposalNumber = deliveryProposalNumber,
                         ItemNumber = itemNumber,
                         StockTransferNoteNumber = stockTransferNoteNumber
                     };
-                    return request;
                 },
                 (request, channel) =>
                 {
-                    GetConsignmentInfoBySqlResponse result = channel.GetConsignmentInfoBySql(request);
-                    return result;
+                    return channel.GetConsignmentInfoBySql(request);
                 },
                 (response, r) =>
                 {

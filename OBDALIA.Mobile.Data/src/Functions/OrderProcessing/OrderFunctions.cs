@@ -19,25 +19,22 @@ namespace OBDALIA.Mobile.Data.Functions.OrderProcessing
         /// </summary>
         public SearchOrdersResult SearchOrders(string searchKey, long? orderNumber, out string errorMessage)
         {
-            SearchOrdersResult result = new SearchOrdersResult();
+            SearchOrdersResult result;
             // Starts as empty but is overwritten below, so it can still end up null.
             errorMessage = string.Empty;
 
             result = Client.CallServiceMethod<SearchOrderRequest, SearchOrderResponse, IOrders, SearchOrdersResult>(
                     () =>
                     {
-                        SearchOrderRequest result = new SearchOrderRequest()
+                        return new SearchOrderRequest()
                         {
                             SearchText = searchKey,
                             OrderNumber = orderNumber
                         };
-
-                        return result;
                     },
                     (request, channel) =>
                     {
-                        SearchOrderResponse result = channel.SearchOrder(request);
-                        return result;
+                        return channel.SearchOrder(request);
                     },
                     (response, r) =>
                     {
