@@ -233,13 +233,10 @@ namespace OBDALIA.Mobile.Data.Functions.Account
 		/// <returns>[Process objects] Die Prozess-Objekte</returns>
 		public UserAction ActionProductionAssemblyOrders(ITCGlobalFunctions functions, LocalisationParameter parameter)
 		{
-			UserAction? _result = default(UserAction);
 			// Key "Workorders" differs from the Action name, so both must be kept in step with
 			// whatever reads them. No SubActions are set here, unlike the groups built by
 			// ActionDefault.
-			_result = new UserAction { Action = "SearchAssemblyOrdersForProductionWithWorkingProcesses", Area = "Production", Controller = "AssemblyOrders", ColorCode = "#FFD78B", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 13452, "Arbeitsaufträge", parameter), Key = "Workorders" };
-
-			return _result;
+			return new UserAction { Action = "SearchAssemblyOrdersForProductionWithWorkingProcesses", Area = "Production", Controller = "AssemblyOrders", ColorCode = "#FFD78B", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 13452, "Arbeitsaufträge", parameter), Key = "Workorders" };
 		}
 
 		/// <summary>
@@ -248,14 +245,11 @@ namespace OBDALIA.Mobile.Data.Functions.Account
 		/// <returns>[Process action-model] Das Prozessaktions-Model</returns>
 		private UserAction ActionDefault(string colorCode, string name, string? key = null)
 		{
-			UserAction? _result = default(UserAction);
 			// Action, Area and Controller are empty, so a group entry has no route of its own.
 			// SubActions starts as an empty list so callers can Add to it directly. When key is
 			// null, Key falls back to name, which is usually a translated text and would then
 			// change with the language.
-			_result = new UserAction { Action = "", Area = "", Controller = "", ColorCode = colorCode, Name = name, Key = key ?? name, SubActions = new List<UserAction>() };
-
-			return _result;
+			return new UserAction { Action = "", Area = "", Controller = "", ColorCode = colorCode, Name = name, Key = key ?? name, SubActions = new List<UserAction>() };
 		}
 
 		/// <summary>
@@ -266,12 +260,9 @@ namespace OBDALIA.Mobile.Data.Functions.Account
 		/// <returns>[Process objects] Die Prozess-Objekte</returns>
 		public UserAction GetActionQRCode(ITCGlobalFunctions functions, LocalisationParameter parameter)
 		{
-			UserAction? _result = default(UserAction);
 			// Name is the literal "QRCode" and is not passed through Translate, so it reads the
 			// same in every language.
-			_result = new UserAction { Area = "Common", Action = "QRCode", Controller = "Views", ColorCode = "Blue", Icon = "Barcode", Name = "QRCode", Key = "QRCode" };
-
-			return _result;
+			return new UserAction { Area = "Common", Action = "QRCode", Controller = "Views", ColorCode = "Blue", Icon = "Barcode", Name = "QRCode", Key = "QRCode" };
 		}
 
 
@@ -283,10 +274,7 @@ namespace OBDALIA.Mobile.Data.Functions.Account
 		/// <returns>[Process objects] Die Prozess-Objekte</returns>
 		public UserAction GetActionMasterDataItemsItemRequest(ITCGlobalFunctions functions, LocalisationParameter parameter)
 		{
-			UserAction? _result = default(UserAction);
-			_result = new UserAction { Action = "ItemRequest", Area = "MasterData", Controller = "Items", ColorCode = "#F0E68C", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 11913, "Artikelabfrage", parameter), Key = "ItemRequest", };
-
-			return _result;
+			return new UserAction { Action = "ItemRequest", Area = "MasterData", Controller = "Items", ColorCode = "#F0E68C", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 11913, "Artikelabfrage", parameter), Key = "ItemRequest", };
 		}
 
 
@@ -298,10 +286,7 @@ namespace OBDALIA.Mobile.Data.Functions.Account
 		/// <returns>[Process objects] Die Prozess-Objekte</returns>
 		public UserAction GetActionStockManagementStockTransferSingleStockTransfer(ITCGlobalFunctions functions, LocalisationParameter parameter)
 		{
-			UserAction? _result = default(UserAction);
-			_result = new UserAction { Action = "SingleStockTransfer", Area = "StockManagement", Controller = "StockTransfer", ColorCode = "#FF8C00", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 11938, "Einzelumlagerungen", parameter), Key = "SingleStockTransfer", };
-
-			return _result;
+			return new UserAction { Action = "SingleStockTransfer", Area = "StockManagement", Controller = "StockTransfer", ColorCode = "#FF8C00", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 11938, "Einzelumlagerungen", parameter), Key = "SingleStockTransfer", };
 		}
 
 
@@ -313,10 +298,7 @@ namespace OBDALIA.Mobile.Data.Functions.Account
 		/// <returns>[Process objects] Die Prozess-Objekte</returns>
 		public UserAction GetActionStockManagementStockTransferCollectiveStockTransfer(ITCGlobalFunctions functions, LocalisationParameter parameter)
 		{
-			UserAction? _result = default(UserAction);
-			_result = new UserAction { Action = "CollectiveStockTransfer", Area = "StockManagement", Controller = "StockTransfer", ColorCode = "#F4A460", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 11939, "Sammelumlagerung", parameter), Key = "CollectiveStockTransfer", };
-
-			return _result;
+			return new UserAction { Action = "CollectiveStockTransfer", Area = "StockManagement", Controller = "StockTransfer", ColorCode = "#F4A460", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 11939, "Sammelumlagerung", parameter), Key = "CollectiveStockTransfer", };
 		}
 
 
@@ -328,10 +310,7 @@ namespace OBDALIA.Mobile.Data.Functions.Account
 		/// <returns>[Process objects] Die Prozess-Objekte</returns>
 		public UserAction GetActionStockManagementStockTransferCompleteStockTransfer(ITCGlobalFunctions functions, LocalisationParameter parameter)
 		{
-			UserAction? _result = default(UserAction);
-			_result = new UserAction { Action = "CompleteStockTransfer", Area = "StockManagement", Controller = "StockTransfer", ColorCode = "#597999", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 13355, "Komplettumlagerung", parameter), Key = "CompleteStockTransfer", };
-
-			return _result;
+			return new UserAction { Action = "CompleteStockTransfer", Area = "StockManagement", Controller = "StockTransfer", ColorCode = "#597999", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 13355, "Komplettumlagerung", parameter), Key = "CompleteStockTransfer", };
 		}
 
 
@@ -343,10 +322,7 @@ namespace OBDALIA.Mobile.Data.Functions.Account
 		/// <returns>[Process objects] Die Prozess-Objekte</returns>
 		public UserAction GetActionOrderProcessingConsignmentConsignmentForDeliveryProposal(ITCGlobalFunctions functions, LocalisationParameter parameter)
 		{
-			UserAction? _result = default(UserAction);
-			_result = new UserAction { Action = "ConsignmentForDeliveryProposal", Area = "OrderProcessing", Controller = "Consignment", ColorCode = "#9370DB", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 1948, "Kommissionierung mit Liefervorschlägen", parameter), Key = "ConsignmentForDeliveryProposal" };
-
-			return _result;
+			return new UserAction { Action = "ConsignmentForDeliveryProposal", Area = "OrderProcessing", Controller = "Consignment", ColorCode = "#9370DB", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 1948, "Kommissionierung mit Liefervorschlägen", parameter), Key = "ConsignmentForDeliveryProposal" };
 		}
 
 
@@ -358,11 +334,8 @@ namespace OBDALIA.Mobile.Data.Functions.Account
 		/// <returns>[Process objects] Die Prozess-Objekte</returns>
 		public UserAction GetActionGoodsReceivedFree(ITCGlobalFunctions functions, LocalisationParameter parameter)
 		{
-			UserAction? _result = default(UserAction);
 			// Key drops the "Type" prefix that the Action name carries.
-			_result = new UserAction { Action = "TypeGoodsReceivedFree", Area = "StockManagement", Controller = "GoodsReceived", ColorCode = "#9370DB", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 13313, "Freier Wareneingang", parameter), Key = "GoodsReceivedFree" };
-
-			return _result;
+			return new UserAction { Action = "TypeGoodsReceivedFree", Area = "StockManagement", Controller = "GoodsReceived", ColorCode = "#9370DB", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 13313, "Freier Wareneingang", parameter), Key = "GoodsReceivedFree" };
 		}
 
 
@@ -374,11 +347,8 @@ namespace OBDALIA.Mobile.Data.Functions.Account
 		/// <returns>[Process objects] Die Prozess-Objekte</returns>
 		public UserAction GetActionGoodsReceivedPurchaseOrder(ITCGlobalFunctions functions, LocalisationParameter parameter)
 		{
-			UserAction? _result = default(UserAction);
 			// Key drops the "Type" prefix that the Action name carries.
-			_result = new UserAction { Action = "TypeGoodsReceivedPurchaseOrder", Area = "StockManagement", Controller = "GoodsReceived", ColorCode = "#8170DB", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 13312, "Wareneingang aus Bestellung", parameter), Key = "GoodsReceivedPurchaseOrder" };
-
-			return _result;
+			return new UserAction { Action = "TypeGoodsReceivedPurchaseOrder", Area = "StockManagement", Controller = "GoodsReceived", ColorCode = "#8170DB", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 13312, "Wareneingang aus Bestellung", parameter), Key = "GoodsReceivedPurchaseOrder" };
 		}
 
 
@@ -390,10 +360,7 @@ namespace OBDALIA.Mobile.Data.Functions.Account
 		/// <returns>[Process objects] Die Prozess-Objekte</returns>
 		public UserAction GetActionOrderProcessingBasket(ITCGlobalFunctions functions, LocalisationParameter parameter)
 		{
-			UserAction? _result = default(UserAction);
-			_result = new UserAction { Action = "Basket", Area = "OrderProcessing", Controller = "Baskets", ColorCode = "#00698B", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 114, "Warenkorb", parameter), Key = "Basket" };
-
-			return _result;
+			return new UserAction { Action = "Basket", Area = "OrderProcessing", Controller = "Baskets", ColorCode = "#00698B", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 114, "Warenkorb", parameter), Key = "Basket" };
 		}
 
 
@@ -405,10 +372,7 @@ namespace OBDALIA.Mobile.Data.Functions.Account
 		/// <returns>[Process objects] Die Prozess-Objekte</returns>
 		public UserAction GetActionMasterDataItemBarcodes(ITCGlobalFunctions functions, LocalisationParameter parameter)
 		{
-			UserAction? _result = default(UserAction);
-			_result = new UserAction { Action = "ItemBarcodes", Area = "MasterData", Controller = "Items", ColorCode = "#3BF5D0", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 13562, "Barcodes bearbeiten", parameter), Key = "ItemBarcodes" };
-
-			return _result;
+			return new UserAction { Action = "ItemBarcodes", Area = "MasterData", Controller = "Items", ColorCode = "#3BF5D0", Name = WELROFEN.Translation.Cache.Current.Translate(functions, 13562, "Barcodes bearbeiten", parameter), Key = "ItemBarcodes" };
 		}
 
 		/// <summary>
