@@ -209,9 +209,9 @@ namespace OBDALIA.Mobile.Data.Functions
                 return request;
             },
 
-            (id, channel) =>
+            (request, channel) =>
             {
-                return channel.Login(id);
+                return channel.Login(request);
             },
 
             (response, r) =>

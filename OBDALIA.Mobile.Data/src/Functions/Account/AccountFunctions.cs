@@ -79,7 +79,7 @@ namespace OBDALIA.Mobile.Data.Functions.Account
 			// base members.
 			return this.Client.CallServiceMethod<LoginRequest, LoginResponse, IAccount, LoginResult>(
 				() => { return request; },
-				(b, channel) => { return channel.Login(b); },
+				(request, channel) => { return channel.Login(request); },
 				(response, res) =>
 				{
 				});
@@ -101,7 +101,7 @@ namespace OBDALIA.Mobile.Data.Functions.Account
 			// The mapping copies only IsLoggedOff; the rest comes from the FunctionResult base.
 			return this.Client.CallServiceMethod<LogoffRequest, LogoffResponse, IAccount, LogoffResult>(
 				() => { return request; },
-				(b, channel) => { return channel.Logoff(b); },
+				(request, channel) => { return channel.Logoff(request); },
 				(response, r) =>
 				{
                     r.IsLoggedOff = response.IsLoggedOff;
@@ -150,7 +150,7 @@ namespace OBDALIA.Mobile.Data.Functions.Account
 			// All five user fields are copied straight across from the response, with no change.
 			return this.Client.CallServiceMethod<GetUserRequest, GetUserResponse, IAccount, GetUserResult>(
 				() => { return request; },
-				(b, channel) => { return channel.GetUser(b); },
+				(request, channel) => { return channel.GetUser(request); },
 				(response, r) =>
 				{
 					r.Username = response.Username;
@@ -393,7 +393,7 @@ namespace OBDALIA.Mobile.Data.Functions.Account
 			// Only IsValid is copied from the response into the result.
 			return this.Client.CallServiceMethod<CheckSessionValidRequest, CheckSessionValidResponse, IAccount, CheckSessionValidResult>(
 				() => { return request; },
-				(b, channel) => { return channel.CheckSessionValid(b); },
+				(request, channel) => { return channel.CheckSessionValid(request); },
 				(response, r) =>
 				{
 					r.IsValid = response.IsValid;
@@ -419,7 +419,7 @@ namespace OBDALIA.Mobile.Data.Functions.Account
 			// Only IsCleared is copied from the response into the result.
 			return this.Client.CallServiceMethod<ClearSessionRequest, ClearSessionResponse, IAccount, ClearSessionResult>(
 				() => { return request; },
-				(b, channel) => { return channel.ClearSession(b); },
+				(request, channel) => { return channel.ClearSession(request); },
 				(response, r) =>
 				{
 					r.IsCleared = response.IsCleared;

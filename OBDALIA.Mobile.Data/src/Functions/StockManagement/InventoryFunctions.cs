@@ -18,7 +18,7 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
         public AddInventoryItemResult AddInventoryItem(AddInventoryItemRequest request)
          => Client.CallServiceMethod<AddInventoryItemRequest, AddInventoryItemResponse, IInventory, AddInventoryItemResult>(
                     () => request,
-                    (AddInventoryItemRequest b, IInventory channel) => { return channel.AddInventoryItem(b); },
+                    (AddInventoryItemRequest request, IInventory channel) => { return channel.AddInventoryItem(request); },
                     (AddInventoryItemResponse response, AddInventoryItemResult r) => { r.CountListNumber = response.CountListNumber; r.InventoryNumber = response.InventoryNumber; r.SumItemQuantity = response.SumItemQuantity.GetValueOrDefault(); }
                 );
 
