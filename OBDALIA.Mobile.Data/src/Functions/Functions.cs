@@ -136,7 +136,7 @@ namespace OBDALIA.Mobile.Data.Functions
         /// Blank inputs fall back to the configured database and SYSADM credentials before anything
         /// is sent.
         /// </summary>
-        public static InitializeResult InitializeIntern(string username, string password, string databaseName, string userLanguage, bool ClearOldSession, bool isAdmin, DatabaseSettings settings, out bool serviceError)
+        public static InitializeResult InitializeIntern(string username, string password, string databaseName, string userLanguage, bool clearOldSession, bool isAdmin, DatabaseSettings settings, out bool serviceError)
         {
             serviceError = false;
 
@@ -183,7 +183,7 @@ namespace OBDALIA.Mobile.Data.Functions
                 Username = Cryption.Encrypt(username),
                 Password = Cryption.Encrypt(password),
                 WindowsUsername = Cryption.Encrypt(System.Environment.UserName),
-                DeleteUserSession = ClearOldSession
+                DeleteUserSession = clearOldSession
             };
 
             // Reads the default settings, not the selected database's, so this flag applies to
