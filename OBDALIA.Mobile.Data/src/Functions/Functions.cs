@@ -164,7 +164,7 @@ namespace OBDALIA.Mobile.Data.Functions
             // becomes 16 characters.
             if (password.Length > 14)
             {
-                password = password.Substring(0, 14 - 0);
+                password = password.Substring(0, 14);
             }
 
             // The suffix is skipped when already present, so a stored password that already ends

@@ -32,7 +32,7 @@ namespace OBDALIA.Mobile.Data.Functions
             // State is not a string.
             if (!string.IsNullOrWhiteSpace(host) && connectionState != null && connectionState.State is string)
             {
-                Client = new APIClient(host, ((string)connectionState.State).ToString());
+                Client = new APIClient(host, (string)connectionState.State);
             }
         }
         #endregion
