@@ -140,7 +140,7 @@ namespace OBDALIA.Mobile.Data.TempDB
         /// </summary>
         public bool Update(TSet set)
         {
-            bool created = false;
+            bool updated = false;
 
             try
             {
@@ -150,7 +150,7 @@ namespace OBDALIA.Mobile.Data.TempDB
 
                     GetDB(context).Update(set);
 
-                    created = context.SaveChanges() > 0;
+                    updated = context.SaveChanges() > 0;
                 }
             }
 #pragma warning disable CS0168 // Variable ist deklariert, wird aber nie verwendet.
@@ -160,7 +160,7 @@ namespace OBDALIA.Mobile.Data.TempDB
 
             }
 
-            return created;
+            return updated;
         }
 
         /// <summary>

@@ -62,21 +62,21 @@ public class BasketFunctions : FunctionsBase
 
 			result.CustomerNumber = customerNumber;
 
-			foreach (var updatedBasket in tempResult.Baskets)
+			foreach (var basket in tempResult.Baskets)
 			{
 				// List entries do not carry ShippingType; only GetBasket copies it.
 				result.Baskets.Add(new BasketModel
 				{
-					BasketNumber = updatedBasket.BasketNumber,
-					City = updatedBasket.City,
-					DeliveryDate = updatedBasket.DeliveryDate,
-					Country = updatedBasket.Country,
-					CustomerNumber = updatedBasket.CustomerNumber,
-					Name1 = updatedBasket.Name1,
-					PostCode = updatedBasket.PostCode,
-					PurchaseOrderNumber = updatedBasket.PurchaseOrderNumber,
-					SearchKey = updatedBasket.SearchKey,
-					Street = updatedBasket.Street
+					BasketNumber = basket.BasketNumber,
+					City = basket.City,
+					DeliveryDate = basket.DeliveryDate,
+					Country = basket.Country,
+					CustomerNumber = basket.CustomerNumber,
+					Name1 = basket.Name1,
+					PostCode = basket.PostCode,
+					PurchaseOrderNumber = basket.PurchaseOrderNumber,
+					SearchKey = basket.SearchKey,
+					Street = basket.Street
 				});
 			}
 		}
@@ -356,11 +356,11 @@ public class BasketFunctions : FunctionsBase
 				{
 					// A null serialLotQuantityModels is sent as null, while an empty list is sent
 					// as an empty list. Each entry is copied field by field.
-					List<SerialLotQuantity> limitedSerialLots = null;
+					List<SerialLotQuantity> serialLots = null;
 
 					if (serialLotQuantityModels != null)
 					{
-						limitedSerialLots = new List<SerialLotQuantity>();
+						serialLots = new List<SerialLotQuantity>();
 
 						foreach (var serialLotData in serialLotQuantityModels)
 						{
@@ -394,7 +394,7 @@ public class BasketFunctions : FunctionsBase
 								};
 							}
 
-							limitedSerialLots.Add(serialLot);
+							serialLots.Add(serialLot);
 						}
 					}
 
@@ -413,7 +413,7 @@ public class BasketFunctions : FunctionsBase
 								QuantityUnitFactor = quantityUnitFactor,
 								StockNumber = stockNumber,
 								StockLocationName = stockLocationName,
-								SerialLotQuantities = limitedSerialLots
+								SerialLotQuantities = serialLots
 							}
 						},
 						CustomerNumber = customerNumber,

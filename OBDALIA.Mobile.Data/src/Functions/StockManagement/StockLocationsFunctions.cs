@@ -159,11 +159,11 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
 
             // Only one property was requested, so the first pair is taken as the IsPickup value. A
             // null or empty list gives false.
-            bool val = r.LocationProperties != null && r.LocationProperties.Count > 0 ? r.LocationProperties.First().Value : false;
+            bool isPickup = r.LocationProperties != null && r.LocationProperties.Count > 0 ? r.LocationProperties.First().Value : false;
 
             isAvailable = r.IsAvailable;
 
-            return val;
+            return isPickup;
         }
 
         public GetPalletStockLocationResult GetPalletStockLocation(long stockNumber, string reservationInfo)
