@@ -79,15 +79,13 @@ public class PrintFunctions : FunctionsBase
 
         result.ItemNumber = tempResult?.ItemNumber;
 
-        errorMessage = tempResult?.ErrorMessage;
-
         return result;
     }
 
     /// <summary>
     /// Contains some attributes related to print.
     /// </summary>
-    /// <seealso cref="OBDALIA.Mobile.Data.FunctionResult" />
+    /// <seealso cref="FunctionResult" />
     public class PrintResult : FunctionResult
     {
         /// <summary>
