@@ -32,7 +32,7 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
 
     /// <summary>
     /// Passing a null note number sends the request without a note. The service's response supplies
-    /// the note number to use afterwards. withOutStockPosting is nullable and is forwarded
+    /// the note number to use afterwards. withoutStockPosting is nullable and is forwarded
     /// unchanged, including null.
     /// </summary>
     public QuickTransferResult QuickTransfer(
@@ -44,7 +44,7 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
       bool useSmartCenterConsignmentBooking = false,
       long? orderInx = null,
       long? parentPackingEmptiesInx = null,
-      bool? withOutStockPosting = false,
+      bool? withoutStockPosting = false,
       QuickTransferPositionType transferType = QuickTransferPositionType.FreeTransfer)
     {
       // Each call passes three delegates to CallServiceMethod. The first builds the request from
@@ -69,7 +69,7 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
                 OrderInx = orderInx,
                 ParentPackingEmptiesInx = parentPackingEmptiesInx,
                 TransferType = transferType,
-                WithoutStockPosting = withOutStockPosting,
+                WithoutStockPosting = withoutStockPosting,
                 Items = items
               };
           },
@@ -262,7 +262,7 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
     /// values to delete.
     /// </summary>
     public DeleteStockTransferPositionsResult DeleteStockTransferPositions(
-      long? stockTransferNoteNoteNumber,
+      long? stockTransferNoteNumber,
       List<long> stockTransferInxList)
     {
       return this.Client
@@ -276,7 +276,7 @@ namespace OBDALIA.Mobile.Data.Functions.StockManagement
             return 
               new DeleteStockTransferPositionsRequest
               {
-                StockTransferNoteNoteNumber = stockTransferNoteNoteNumber,
+                StockTransferNoteNoteNumber = stockTransferNoteNumber,
                 StockTransferInxList = stockTransferInxList,
               };
           },
