@@ -39,7 +39,7 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Customers
         {
             SearchedCustomersModel searchCustomer = new SearchedCustomersModel();
             errorMessage = string.Empty;
-            var r = Client.CallServiceMethod<SearchCustomerRequest, SearchCustomerResponse, ICustomers, SearchCustomersResult>(
+            var result = Client.CallServiceMethod<SearchCustomerRequest, SearchCustomerResponse, ICustomers, SearchCustomersResult>(
               () =>
               {
                   return new SearchCustomerRequest()
@@ -59,10 +59,10 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Customers
               }
           );
 
-            searchCustomer.SearchedCustomer = r?.Customer?.ConvertDTOGeneric<CustomerModel>();
-            searchCustomer.Customers = r?.Customers?.ConvertDTOGeneric<List<SearchedCustomerModel>>();
+            searchCustomer.SearchedCustomer = result?.Customer?.ConvertDTOGeneric<CustomerModel>();
+            searchCustomer.Customers = result?.Customers?.ConvertDTOGeneric<List<SearchedCustomerModel>>();
 
-            errorMessage = r?.ErrorMessage;
+            errorMessage = result?.ErrorMessage;
             return searchCustomer;
         }
     }

@@ -161,7 +161,7 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Items
         {
             ItemPackagingUnitsModel itemPackagingUnitsModel = searchRequest;
             errorMessage = string.Empty;
-            var r = Client.CallServiceMethod<GetPackagingUnitsRequest, GetPackagingUnitsResponse, IItems, PackagingUnitResult>(
+            var result = Client.CallServiceMethod<GetPackagingUnitsRequest, GetPackagingUnitsResponse, IItems, PackagingUnitResult>(
                () =>
                {
                    return new GetPackagingUnitsRequest()
@@ -181,11 +181,11 @@ namespace OBDALIA.Mobile.Data.Functions.MasterData.Items
 
             // Becomes null when no result or no units came back, and replaces whatever
             // PackagingUnits held before.
-            itemPackagingUnitsModel.PackagingUnits = r?.PackagingUnits?.ConvertDTOGeneric<List<ItemPackagingUnitModel>>();
+            itemPackagingUnitsModel.PackagingUnits = result?.PackagingUnits?.ConvertDTOGeneric<List<ItemPackagingUnitModel>>();
 
-            // Overwrites the empty default and is null when r is null, so test it with
+            // Overwrites the empty default and is null when result is null, so test it with
             // string.IsNullOrEmpty rather than against an empty string.
-            errorMessage = r?.ErrorMessage;
+            errorMessage = result?.ErrorMessage;
             return itemPackagingUnitsModel;
         }
 
