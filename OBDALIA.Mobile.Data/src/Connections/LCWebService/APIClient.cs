@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -94,10 +93,8 @@ namespace OBDALIA.Mobile.Data.Connections.LCWebService
 
         public void AddGlobalServiceInfo(ServiceRequest request)
         {
-            string languageCode = LanguageHelper.GetLanguageCode();
-
             request.Connection = connectionString;
-            request.Language = languageCode;
+            request.Language = LanguageHelper.GetLanguageCode();
             request.Sender = ToString();
         }
 
@@ -153,10 +150,7 @@ namespace OBDALIA.Mobile.Data.Connections.LCWebService
                     streamWriter.Flush();
                 }
 
-                Stopwatch sw = Stopwatch.StartNew();
                 httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-                sw.ElapsedMilliseconds.ToString();
-                sw.Stop();
 
                 // HttpWebRequest throws for most non-success codes, which lands in the catch;
                 // other non-200 codes leave the result as Error.
